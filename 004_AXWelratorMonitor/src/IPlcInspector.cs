@@ -1,0 +1,12 @@
+using AX.Welrator.Monitor;
+
+namespace AX.Welrator.Monitor
+{
+    /// <summary>
+    /// Reads device information from a connected controller.
+    /// </summary>
+    interface IPlcInspector
+    {
+        DeviceInfo Inspect(IOmsSession session);
+    }
+}

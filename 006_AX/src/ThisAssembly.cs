@@ -1,0 +1,19 @@
+using System;
+using System.CodeDom.Compiler;
+using System.Diagnostics.CodeAnalysis;
+[GeneratedCode("Nerdbank.GitVersioning.Tasks", "3.4.255.64262")]
+[ExcludeFromCodeCoverage]
+internal static class ThisAssembly
+{
+    internal const string AssemblyConfiguration = "Release";
+    internal const string AssemblyFileVersion = "3.0.6.46660";
+    internal const string AssemblyInformationalVersion = "3.0.6+44b68807a4";
+    internal const string AssemblyName = "AX.App";
+    internal const string AssemblyTitle = "AX.App";
+    internal const string AssemblyVersion = "3.0.0.0";
+    internal const string GitCommitId = "44b68807a4569959dc4ba4ce320114fd3553e637";
+    internal static readonly System.DateTime GitCommitDate = new System.DateTime(637810348090000000L, System.DateTimeKind.Utc);
+    internal const bool IsPrerelease = false;
+    internal const bool IsPublicRelease = true;
+    internal const string RootNamespace = "AX.App";
+}

@@ -1,0 +1,7 @@
+namespace Microsoft.CodeAnalysis
+{
+    /// <summary>
+    /// Lets the compiler mark types it embeds in this assembly.
+    /// </summary>
+    internal sealed class EmbeddedAttribute : System.Attribute { }
+}

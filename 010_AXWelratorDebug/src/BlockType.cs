@@ -1,0 +1,13 @@
+namespace AX.Welrator.Debug
+{
+    /// <summary>
+    /// Kinds of program blocks.
+    /// </summary>
+    public enum BlockType
+    {
+        OB,
+        Function,
+        FunctionBlock,
+        DataBlock,
+    }
+}

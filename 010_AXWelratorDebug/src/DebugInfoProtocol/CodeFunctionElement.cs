@@ -1,0 +1,40 @@
+using AX.Welrator.Debug.DebugInfoProtocol.Block;
+using AX.Welrator.DebugInfo.Format;
+
+namespace AX.Welrator.Debug.DebugInfoProtocol
+{
+    class CodeFunctionElement : DebugInfoElement<DIFunction>
+    {
+        /// <summary>
+        /// A function either embeds its block or refers to one; an embedded block is wrapped anew
+        /// on every read, while a reference returns the shared mapped instance.
+        /// </summary>
+        public BlockElement Block
+        {
+            get
+            {
+                if (Element.BlockRef == null)
+                {
+                    return new BlockElement(Element.Block, DebugElementMap);
+                }
+                else
+                {
+                    return DebugElementMap.GetElement<BlockElement>(Element.BlockRef);
+                }
+            }
+        }
+        public CodeFunctionElement(DIFunction element, IDebugElementMap debugElementMap) : base(element, debugElementMap)
+        {
+            // Computed once at construction and cached.
+            FullName = GetFullName();
+        }
+
+        public override IDebugInfoElement Parent
+        {
+            get => DebugElementMap.GetElement(Element.Scope);
+        }
+
+        public override string Name => Element.Name;
+        public string FullName { get; }
+    }
+}

@@ -1,0 +1,10 @@
+namespace AX.Welrator.Debug.Reader
+{
+    /// <summary>
+    /// Produces parsed debug information.
+    /// </summary>
+    internal interface IDebugInformationsReader
+    {
+        IDebugInformation Read();
+    }
+}

@@ -1,0 +1,13 @@
+using JetBrains.Annotations;
+
+namespace EVRARO.Text.Analyzer
+{
+    /// <summary>
+    /// Checker contract; an implementation adds its services to the given registry.
+    /// </summary>
+    [PublicAPI]
+    public interface IAnalyzer
+    {
+        void Register([NotNull] IServiceRegistry serviceRegistry);
+    }
+}

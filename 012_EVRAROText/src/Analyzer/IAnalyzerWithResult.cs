@@ -1,0 +1,14 @@
+using JetBrains.Annotations;
+
+namespace EVRARO.Text.Analyzer
+{
+    /// <summary>
+    /// Checker that also exposes a named result object.
+    /// </summary>
+    [PublicAPI]
+    public interface IAnalyzerWithResult
+    {
+        string ResultName { get; }
+        object AnalyzerResult();
+    }
+}

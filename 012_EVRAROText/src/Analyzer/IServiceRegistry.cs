@@ -1,0 +1,13 @@
+using System.Collections.Generic;
+
+namespace EVRARO.Text.Analyzer
+{
+    /// <summary>
+    /// Name-keyed store; Get returns a sequence, so one name may hold several values.
+    /// </summary>
+    public interface IServiceRegistry
+    {
+        void Register(string name, object value);
+        IEnumerable<object> Get(string name);
+    }
+}

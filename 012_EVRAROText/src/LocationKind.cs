@@ -1,0 +1,15 @@
+using JetBrains.Annotations;
+
+namespace EVRARO.Text
+{
+    /// <summary>
+    /// Stored as a byte; None is zero, the default value.
+    /// </summary>
+    [PublicAPI]
+    public enum LocationKind : byte
+    {
+        None,
+        SourceFile,
+        Library,
+    }
+}

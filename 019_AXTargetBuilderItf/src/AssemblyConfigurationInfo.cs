@@ -1,0 +1,4 @@
+using System.Reflection;
+using JetBrains.Annotations;
+
+[assembly: AssemblyConfiguration("Release")]

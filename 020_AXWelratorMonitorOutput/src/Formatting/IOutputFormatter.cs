@@ -1,0 +1,26 @@
+using AX.Welrator.Monitor.Output.Models;
+using AX.Welrator.Monitor.Output.Models.ResultDtos;
+
+namespace AX.Welrator.Monitor.Output.Formatting
+{
+    public enum OutputFormats
+    {
+        Json,
+        HumanReadable,
+    }
+
+    /// <summary>
+    /// One overload per message kind. Overloads are chosen by the argument's compile-time type, so
+    /// a message held in a variable of a more general type won't reach its specific overload.
+    /// </summary>
+    public interface IOutputFormatter
+    {
+        string CreateMessage(CommandHandledErrorDto commandHandledErrorDto);
+        string CreateMessage(CommandErrorDto commandErrorDto);
+        string CreateMessage(CommandInfoDto commandInfoDto);
+        string CreateMessage(MonitorOutputInfo watchLogInfo);
+        string CreateMessage(WatchPointResultDto watchError);
+        string CreateMessage(WatchPointErrorDto watchLogInfo);
+        string CreateMessage(UserInfoDto infoDto);
+    }
+}
