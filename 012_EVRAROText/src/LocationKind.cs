@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 
-namespace EVRARO.Text
+namespace AX.Text
 {
     /// <summary>
     /// Stored as a byte; None is zero, the default value.

@@ -1,3 +1,5 @@
+using JetBrains.Annotations;
+
 namespace AX.Target.Builder.Itf;
 
 /// <summary>

@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 
-namespace EVRARO.Text.Analyzer
+namespace AX.Text.Analyzer
 {
     /// <summary>
     /// Checker contract; an implementation adds its services to the given registry.

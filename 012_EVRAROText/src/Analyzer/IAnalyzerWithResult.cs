@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 
-namespace EVRARO.Text.Analyzer
+namespace AX.Text.Analyzer
 {
     /// <summary>
     /// Checker that also exposes a named result object.

@@ -1,6 +1,6 @@
 using System.Collections.Generic;
 
-namespace EVRARO.Text.Analyzer
+namespace AX.Text.Analyzer
 {
     /// <summary>
     /// Name-keyed store; Get returns a sequence, so one name may hold several values.

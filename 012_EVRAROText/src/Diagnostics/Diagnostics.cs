@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.Runtime.CompilerServices;
 using JetBrains.Annotations;
 
-namespace EVRARO.Text.Diagnostics
+namespace AX.Text.Diagnostics
 {
     /// <summary>
     /// Ordinal values are Info=0, Warning=1, Error=2, Hint=3, so Hint sorts above Error; a

@@ -1,7 +1,7 @@
 using System.IO;
 using JetBrains.Annotations;
 
-namespace EVRARO.Integrity
+namespace AX.Integrity
 {
     [PublicAPI]
     public interface IIntegrityAccess

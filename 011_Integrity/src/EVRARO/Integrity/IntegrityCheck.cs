@@ -3,7 +3,7 @@ using System.IO;
 using System.Linq;
 using System.Security.Cryptography;
 
-namespace EVRARO.Integrity
+namespace AX.Integrity
 {
     public static class IntegrityCheck
     {

@@ -3,7 +3,7 @@ using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
 using JetBrains.Annotations;
 
-namespace EVRARO.Integrity
+namespace AX.Integrity
 {
     [Serializable]
     [PublicAPI]

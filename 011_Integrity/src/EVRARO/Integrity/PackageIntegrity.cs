@@ -3,7 +3,7 @@ using System.IO;
 using System.Text.Json;
 using JetBrains.Annotations;
 
-namespace EVRARO.Integrity
+namespace AX.Integrity
 {
     public delegate byte[] ComputeChecksum(byte[] data);
 

@@ -5,7 +5,7 @@ using scg = global::System.Collections.Generic;
 #pragma warning disable 1591, 0612, 3021
 #region Designer generated code
 
-namespace EVRARO.Languages.Iec.Symbols.V1 {
+namespace AX.Languages.Iec.Symbols.V1 {
 
     public sealed class NamedValueDeclaration : pb::IMessage<NamedValueDeclaration>, pb::IBufferMessage {
     private static readonly pb::MessageParser<NamedValueDeclaration> _parser = new pb::MessageParser<NamedValueDeclaration>(() => new NamedValueDeclaration());
@@ -17,7 +17,7 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
     public static pbr::MessageDescriptor Descriptor {
       // The index is this message's position among the message types of the generated file
       // descriptor. It must track the declaration order in the schema.
-      get { return global::EVRARO.Languages.Iec.Symbols.V1.IecSymbolsTypesReflection.Descriptor.MessageTypes[9]; }
+      get { return global::AX.Languages.Iec.Symbols.V1.IecSymbolsTypesReflection.Descriptor.MessageTypes[9]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -70,11 +70,11 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
 
     /// <summary>Field number for the "pragmas" field.</summary>
     public const int PragmasFieldNumber = 3;
-    private readonly static pb::FieldCodec<global::EVRARO.Languages.Iec.Symbols.V1.Pragma> _repeated_pragmas_codec
-        = pb::FieldCodec.ForMessage(26, global::EVRARO.Languages.Iec.Symbols.V1.Pragma.Parser);
-    private readonly pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.Pragma> pragmas_ = new pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.Pragma>();
+    private readonly static pb::FieldCodec<global::AX.Languages.Iec.Symbols.V1.Pragma> _repeated_pragmas_codec
+        = pb::FieldCodec.ForMessage(26, global::AX.Languages.Iec.Symbols.V1.Pragma.Parser);
+    private readonly pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.Pragma> pragmas_ = new pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.Pragma>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.Pragma> Pragmas {
+    public pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.Pragma> Pragmas {
       get { return pragmas_; }
     }
 
@@ -239,7 +239,7 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
     public static pbr::MessageDescriptor Descriptor {
-      get { return global::EVRARO.Languages.Iec.Symbols.V1.IecSymbolsTypesReflection.Descriptor.MessageTypes[10]; }
+      get { return global::AX.Languages.Iec.Symbols.V1.IecSymbolsTypesReflection.Descriptor.MessageTypes[10]; }
     }
 
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
@@ -273,9 +273,9 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
 
     /// <summary>Field number for the "baseAttributes" field.</summary>
     public const int BaseAttributesFieldNumber = 1;
-    private global::EVRARO.Languages.Iec.Symbols.V1.BaseAttributes baseAttributes_;
+    private global::AX.Languages.Iec.Symbols.V1.BaseAttributes baseAttributes_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::EVRARO.Languages.Iec.Symbols.V1.BaseAttributes BaseAttributes {
+    public global::AX.Languages.Iec.Symbols.V1.BaseAttributes BaseAttributes {
       get { return baseAttributes_; }
       set {
         baseAttributes_ = value;
@@ -322,9 +322,9 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
 
     /// <summary>Field number for the "extendedType" field.</summary>
     public const int ExtendedTypeFieldNumber = 5;
-    private global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef extendedType_;
+    private global::AX.Languages.Iec.Symbols.V1.SymbolicRef extendedType_;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef ExtendedType {
+    public global::AX.Languages.Iec.Symbols.V1.SymbolicRef ExtendedType {
       get { return extendedType_; }
       set {
         extendedType_ = value;
@@ -333,31 +333,31 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
 
     /// <summary>Field number for the "implementedInterfaces" field.</summary>
     public const int ImplementedInterfacesFieldNumber = 6;
-    private readonly static pb::FieldCodec<global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef> _repeated_implementedInterfaces_codec
-        = pb::FieldCodec.ForMessage(50, global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef.Parser);
-    private readonly pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef> implementedInterfaces_ = new pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef>();
+    private readonly static pb::FieldCodec<global::AX.Languages.Iec.Symbols.V1.SymbolicRef> _repeated_implementedInterfaces_codec
+        = pb::FieldCodec.ForMessage(50, global::AX.Languages.Iec.Symbols.V1.SymbolicRef.Parser);
+    private readonly pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.SymbolicRef> implementedInterfaces_ = new pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.SymbolicRef>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef> ImplementedInterfaces {
+    public pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.SymbolicRef> ImplementedInterfaces {
       get { return implementedInterfaces_; }
     }
 
     /// <summary>Field number for the "fields" field.</summary>
     public const int FieldsFieldNumber = 7;
-    private readonly static pb::FieldCodec<global::EVRARO.Languages.Iec.Symbols.V1.Field> _repeated_fields_codec
-        = pb::FieldCodec.ForMessage(58, global::EVRARO.Languages.Iec.Symbols.V1.Field.Parser);
-    private readonly pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.Field> fields_ = new pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.Field>();
+    private readonly static pb::FieldCodec<global::AX.Languages.Iec.Symbols.V1.Field> _repeated_fields_codec
+        = pb::FieldCodec.ForMessage(58, global::AX.Languages.Iec.Symbols.V1.Field.Parser);
+    private readonly pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.Field> fields_ = new pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.Field>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.Field> Fields {
+    public pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.Field> Fields {
       get { return fields_; }
     }
 
     /// <summary>Field number for the "methods" field.</summary>
     public const int MethodsFieldNumber = 8;
-    private readonly static pb::FieldCodec<global::EVRARO.Languages.Iec.Symbols.V1.FunctionSignature> _repeated_methods_codec
-        = pb::FieldCodec.ForMessage(66, global::EVRARO.Languages.Iec.Symbols.V1.FunctionSignature.Parser);
-    private readonly pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.FunctionSignature> methods_ = new pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.FunctionSignature>();
+    private readonly static pb::FieldCodec<global::AX.Languages.Iec.Symbols.V1.FunctionSignature> _repeated_methods_codec
+        = pb::FieldCodec.ForMessage(66, global::AX.Languages.Iec.Symbols.V1.FunctionSignature.Parser);
+    private readonly pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.FunctionSignature> methods_ = new pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.FunctionSignature>();
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute, global::System.CodeDom.Compiler.GeneratedCode("protoc", null)]
-    public pbc::RepeatedField<global::EVRARO.Languages.Iec.Symbols.V1.FunctionSignature> Methods {
+    public pbc::RepeatedField<global::AX.Languages.Iec.Symbols.V1.FunctionSignature> Methods {
       get { return methods_; }
     }
 
@@ -491,7 +491,7 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
       }
       if (other.baseAttributes_ != null) {
         if (baseAttributes_ == null) {
-          BaseAttributes = new global::EVRARO.Languages.Iec.Symbols.V1.BaseAttributes();
+          BaseAttributes = new global::AX.Languages.Iec.Symbols.V1.BaseAttributes();
         }
         BaseAttributes.MergeFrom(other.BaseAttributes);
       }
@@ -506,7 +506,7 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
       }
       if (other.extendedType_ != null) {
         if (extendedType_ == null) {
-          ExtendedType = new global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef();
+          ExtendedType = new global::AX.Languages.Iec.Symbols.V1.SymbolicRef();
         }
         ExtendedType.MergeFrom(other.ExtendedType);
       }
@@ -535,7 +535,7 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
           // of replacing it.
           case 10: {
             if (baseAttributes_ == null) {
-              BaseAttributes = new global::EVRARO.Languages.Iec.Symbols.V1.BaseAttributes();
+              BaseAttributes = new global::AX.Languages.Iec.Symbols.V1.BaseAttributes();
             }
             input.ReadMessage(BaseAttributes);
             break;
@@ -554,7 +554,7 @@ namespace EVRARO.Languages.Iec.Symbols.V1 {
           }
           case 42: {
             if (extendedType_ == null) {
-              ExtendedType = new global::EVRARO.Languages.Iec.Symbols.V1.SymbolicRef();
+              ExtendedType = new global::AX.Languages.Iec.Symbols.V1.SymbolicRef();
             }
             input.ReadMessage(ExtendedType);
             break;

@@ -2,11 +2,11 @@ using System.Collections.Generic;
 using System.Linq;
 using JetBrains.Annotations;
 using McMaster.Extensions.CommandLineUtils;
-using EVRARO.Text.Analyzer;
+using AX.Text.Analyzer;
 // ReSharper disable PublicConstructorInAbstractClass
 // ReSharper disable AutoPropertyCanBeMadeGetOnly.Local
 
-namespace EVRARO.ST.Compiler.BackendPlugin.Itf {
+namespace AX.ST.Compiler.BackendPlugin.Itf {
     /// <summary>
     /// Base for back-end plug-ins, giving the option helpers in one place.
     /// </summary>

@@ -1,11 +1,11 @@
 using System;
 using System.Collections.Generic;
 using JetBrains.Annotations;
-using EVRARO.IoAbstraction.File;
+using AX.IoAbstraction.File;
 using McMaster.Extensions.CommandLineUtils;
-using EVRARO.Target.Builder.Itf;
+using AX.Target.Builder.Itf;
 
-namespace EVRARO.ST.Compiler.BackendPlugin.Itf {
+namespace AX.ST.Compiler.BackendPlugin.Itf {
 
     /// <summary>
     /// Settings handed to every target builder factory by the host.

@@ -1,6 +1,6 @@
 using JetBrains.Annotations;
 
-namespace EVRARO.ST.Compiler.BackendPlugin.Itf {
+namespace AX.ST.Compiler.BackendPlugin.Itf {
 
     [PublicAPI]
     public interface IBackendPlugin {

@@ -1,10 +1,10 @@
 using System;
-using EVRARO.Target.Builder.Itf;
+using AX.Target.Builder.Itf;
 using McMaster.Extensions.CommandLineUtils;
 using JetBrains.Annotations;
-using EVRARO.Text.Analyzer;
+using AX.Text.Analyzer;
 
-namespace EVRARO.ST.Compiler.BackendPlugin.Itf {
+namespace AX.ST.Compiler.BackendPlugin.Itf {
 
     [PublicAPI]
     [UsedImplicitly]
