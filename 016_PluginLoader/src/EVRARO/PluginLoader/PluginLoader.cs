@@ -295,10 +295,10 @@ namespace EVRARO.PluginLoader
                     var pluginVersion = GetVersionFromAssembly(pluginAssembly);
 
                     log(LogLevel.Informational, "Loaded version `" + pluginVersion + "`, trying to locate plugin type");
-                    // The first type assignable to T, other than T itself, is taken; abstract
-                    // types or types without a public parameterless constructor make
-                    // CreateInstance throw, and that throw is not caught here.
-                    var type = pluginAssembly.GetTypes().FirstOrDefault(t => pluginT.IsAssignableFrom(t) && pluginT != t);
+                    // The first concrete type assignable to T, other than T itself, is taken; a
+                    // type without a public parameterless constructor makes CreateInstance throw,
+                    // and that throw is not caught here.
+                    var type = pluginAssembly.GetTypes().FirstOrDefault(t => pluginT.IsAssignableFrom(t) && pluginT != t && !t.IsAbstract);
 
                     if (type is null)
                     {
