@@ -107,7 +107,7 @@ namespace AX.Welrator.DebugInfo.Format {
 
     /// <summary>Field number for the "flag" field.</summary>
     public const int FlagFieldNumber = 6;
-    private global::AX.Welrator.DebugInfo.Format.DIFlag flag_ = global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero;
+    private global::AX.Welrator.DebugInfo.Format.DIFlag flag_ = global::AX.Welrator.DebugInfo.Format.DIFlag.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::AX.Welrator.DebugInfo.Format.DIFlag Flag {
       get { return flag_; }
@@ -162,7 +162,7 @@ namespace AX.Welrator.DebugInfo.Format {
       if (scope_ != null) hash ^= Scope.GetHashCode();
       if (block_ != null) hash ^= Block.GetHashCode();
       if (location_ != null) hash ^= Location.GetHashCode();
-      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) hash ^= Flag.GetHashCode();
+      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) hash ^= Flag.GetHashCode();
       if (blockRef_ != null) hash ^= BlockRef.GetHashCode();
       if (_unknownFields != null) {
         hash ^= _unknownFields.GetHashCode();
@@ -208,7 +208,7 @@ namespace AX.Welrator.DebugInfo.Format {
       }
       // Default values such as an empty Name or DiflagZero are skipped on write. A reader
       // therefore cannot tell an unset field from one set to its default.
-      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) {
+      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         output.WriteRawTag(48);
         output.WriteEnum((int) Flag);
       }
@@ -241,7 +241,7 @@ namespace AX.Welrator.DebugInfo.Format {
       if (location_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(Location);
       }
-      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) {
+      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Flag);
       }
       if (blockRef_ != null) {
@@ -288,7 +288,7 @@ namespace AX.Welrator.DebugInfo.Format {
         }
         Location.MergeFrom(other.Location);
       }
-      if (other.Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) {
+      if (other.Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         Flag = other.Flag;
       }
       if (other.blockRef_ != null) {
@@ -465,7 +465,7 @@ namespace AX.Welrator.DebugInfo.Format {
 
     /// <summary>Field number for the "flag" field.</summary>
     public const int FlagFieldNumber = 5;
-    private global::AX.Welrator.DebugInfo.Format.DIFlag flag_ = global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero;
+    private global::AX.Welrator.DebugInfo.Format.DIFlag flag_ = global::AX.Welrator.DebugInfo.Format.DIFlag.None;
     [global::System.Diagnostics.DebuggerNonUserCodeAttribute]
     public global::AX.Welrator.DebugInfo.Format.DIFlag Flag {
       get { return flag_; }
@@ -587,7 +587,7 @@ namespace AX.Welrator.DebugInfo.Format {
       if (Name.Length != 0) hash ^= Name.GetHashCode();
       if (type_ != null) hash ^= Type.GetHashCode();
       if (scope_ != null) hash ^= Scope.GetHashCode();
-      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) hash ^= Flag.GetHashCode();
+      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) hash ^= Flag.GetHashCode();
       if (location_ != null) hash ^= Location.GetHashCode();
       if (addressCase_ == AddressOneofCase.DirectAddress) hash ^= DirectAddress.GetHashCode();
       if (addressCase_ == AddressOneofCase.NativeAddress) hash ^= NativeAddress.GetHashCode();
@@ -628,7 +628,7 @@ namespace AX.Welrator.DebugInfo.Format {
         output.WriteRawTag(34);
         output.WriteMessage(Scope);
       }
-      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) {
+      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         output.WriteRawTag(40);
         output.WriteEnum((int) Flag);
       }
@@ -665,7 +665,7 @@ namespace AX.Welrator.DebugInfo.Format {
       if (scope_ != null) {
         size += 1 + pb::CodedOutputStream.ComputeMessageSize(Scope);
       }
-      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) {
+      if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         size += 1 + pb::CodedOutputStream.ComputeEnumSize((int) Flag);
       }
       if (location_ != null) {
@@ -713,7 +713,7 @@ namespace AX.Welrator.DebugInfo.Format {
         Scope.MergeFrom(other.Scope);
       }
       // A DiflagZero in other counts as unset here and leaves this Flag unchanged.
-      if (other.Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.DiflagZero) {
+      if (other.Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         Flag = other.Flag;
       }
       if (other.location_ != null) {

@@ -56,7 +56,7 @@ namespace AX.Welrator.DebugInfo.Access
 
         private List<DIDataBlock> CollectDataBlocks()
         {
-            const AddressArea region = AddressArea.DataBlock;
+            const AddressArea region = AddressArea.DbClassic;
 
             var dbs = new List<DIDataBlock>();
 
