@@ -1,5 +1,6 @@
 using JetBrains.Annotations;
 using SemanticVersioning;
+using Version = SemanticVersioning.Version;
 using System;
 using System.Diagnostics.CodeAnalysis;
 using System.Runtime.Serialization;
