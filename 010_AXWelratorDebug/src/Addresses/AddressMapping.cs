@@ -1,5 +1,6 @@
 using AX.Welrator.Debug.Addresses.Routings;
 using AX.Welrator.Debug.DebugInfoProtocol;
+using AX.Welrator.Debug.DebugInfoProtocol.Types;
 using AX.Welrator.Debug.Input.AccessExpressions;
 using System;
 using System.Collections.Generic;
@@ -173,7 +174,7 @@ namespace AX.Welrator.Debug.Addresses
                 _codeLocationRoutings.Remove(sourceLoc);
                 // Replace changes every occurrence of the prefix, not only the leading one, and
                 // Add throws if the new location already exists.
-                _codeLocationRoutings.Add(new SourceLocation() { FileName = sourceLoc.FileName.Replace(from, to), Column = sourceLoc.Column, LineNumber = sourceLoc.LineNumber },
+                _codeLocationRoutings.Add(sourceLoc with { FileName = sourceLoc.FileName.Replace(from, to) },
                     debugTreeElements);
             }
         }

@@ -6,16 +6,18 @@ namespace AX.Welrator.Debug.DebugInfoProtocol
     class CodeFunctionElement : DebugInfoElement<DIFunction>
     {
         /// <summary>
-        /// A function either embeds its block or refers to one; an embedded block is wrapped anew
-        /// on every read, while a reference returns the shared mapped instance.
+        /// A function either embeds its block or refers to one; an embedded block is wrapped once,
+        /// so its code locations keep one key, while a reference returns the shared mapped instance.
         /// </summary>
+        private BlockElement _block;
+
         public BlockElement Block
         {
             get
             {
                 if (Element.BlockRef == null)
                 {
-                    return new BlockElement(Element.Block, DebugElementMap);
+                    return _block ??= new BlockElement(Element.Block, DebugElementMap);
                 }
                 else
                 {

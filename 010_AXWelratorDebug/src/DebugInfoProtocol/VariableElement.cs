@@ -15,7 +15,7 @@ namespace AX.Welrator.Debug.DebugInfoProtocol {
         public VariableElement(DIVariable element, IDebugElementMap debugElementMap)
             : base(element, debugElementMap) {
             Lifetimes = element.Lifetimes
-                               .Select(x => new Lifetime.Lifetime(x, debugElementMap))
+                               .Select(x => new Lifetime(x, debugElementMap))
                                .ToList()
                                .AsReadOnly();
 

@@ -16,14 +16,14 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Types
     internal class CompositeTypeinfoElement : TypeinfoElement<DICompositeType>
     {
         /// <summary>
-        /// One declared member; a member flagged as Base stands for the inherited base type rather
+        /// One declared member; a member flagged as Inheritance stands for the inherited base type rather
         /// than a named field.
         /// </summary>
         internal class CompositeChild : DebugInfoElement<DIMember>, ITypeMember
         {
             private readonly CompositeTypeinfoElement _parent;
 
-            public bool IsInherited => this.Element.Flag == DIFlag.Base;
+            public bool IsInherited => this.Element.Flag == DIFlag.Inheritance;
             public bool IsRefMember => this.Type.IsRefType;
 
             public CompositeChild(CompositeTypeinfoElement parent, DIMember element, DebugElementMap debugElementMap) : base(element, debugElementMap)

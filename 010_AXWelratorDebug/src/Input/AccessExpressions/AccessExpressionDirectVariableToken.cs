@@ -11,10 +11,10 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
     internal class AccessExpressionDirectVariableToken: AccessExpressionToken
     {
         private static readonly Regex DirectVariableRegex = new Regex(
-            @"^%(?<location>I|Q|M)(?<size>X|B|W|D|L)?(?<numeric1>[0-9]+)(?:\.(?<numeric2>[0-9])+)?$",
+            @"^%(?<location>I|Q|M)(?<size>X|B|W|D|L)?(?<numeric1>[0-9]+)(?:\.(?<numeric2>[0-9]+))?$",
             RegexOptions.IgnoreCase | RegexOptions.ExplicitCapture | RegexOptions.CultureInvariant);
 
-        private const string DirectVariablePattern = @"^%(?<location>I|Q|M)(?<size>X|B|W|D|L)?(?<numeric1>[0-9]+)(?:\.(?<numeric2>[0-9])+)?$";
+        private const string DirectVariablePattern = @"^%(?<location>I|Q|M)(?<size>X|B|W|D|L)?(?<numeric1>[0-9]+)(?:\.(?<numeric2>[0-9]+))?$";
 
         /// <summary>
         /// Case-insensitive, so %ib2 and %IB2 map to the same area.

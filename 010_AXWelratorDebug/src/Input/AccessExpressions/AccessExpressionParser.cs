@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using AX.Welrator.Debug.Input.NamedCharacterReference;
 
 namespace AX.Welrator.Debug.Input.AccessExpressions
 {

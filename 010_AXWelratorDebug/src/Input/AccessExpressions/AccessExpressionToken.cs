@@ -14,8 +14,8 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
             Pos = pos;
             Value = value;
             Type = type;
-            // Error tokens are always invalid whatever the caller passes.
-            Valid = valid && type != AccessExpressionTokenType.Error;
+            // Unknown tokens are always invalid whatever the caller passes.
+            Valid = valid && type != AccessExpressionTokenType.Unknown;
             // Number and direct variable tokens must be created through their subclasses, which
             // supply the typed values; the base only returns the raw text.
             if (type == AccessExpressionTokenType.Number && GetType() != typeof(AccessExpressionNumberToken))

@@ -23,7 +23,7 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
                         return AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Direct.DirectArea.Memory;
 
                     default:
-                        // Error and any other location have no area, so reading Area on them
+                        // Undefined and any other location have no area, so reading Area on them
                         // throws.
                         throw new NotImplementedException();
                 }
@@ -67,7 +67,7 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
                 byteOffset >= 0 &&
                 bitWidth > 0 &&
                 (bitWidth == 1 || bitOffset == 0) &&
-                location != DirectVariableLocation.Error;
+                location != DirectVariableLocation.Undefined;
             // Example: byte 1, bit 3 gives 3 + 8 * 1 = 11. The long multiply avoids overflow for
             // large byte offsets. Invalid addresses get int.MinValue in all offsets as a marker,
             // so check IsValid first.

@@ -65,12 +65,12 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses
                 case DIDirectAddress.Types.AddressArea.Input:
                 case DIDirectAddress.Types.AddressArea.Output:
                 case DIDirectAddress.Types.AddressArea.Memory:
-                case DIDirectAddress.Types.AddressArea.Local:
+                case DIDirectAddress.Types.AddressArea.TsL:
                     return new DirectAreaAddress(DebugEnumConvert.ToDirectArea(diAddress.Area), diAddress.Offset);
 
-                case DIDirectAddress.Types.AddressArea.Volatile:
-                case DIDirectAddress.Types.AddressArea.Retain:
-                case DIDirectAddress.Types.AddressArea.Classic:
+                case DIDirectAddress.Types.AddressArea.DbVolatile:
+                case DIDirectAddress.Types.AddressArea.DbRetain:
+                case DIDirectAddress.Types.AddressArea.DbClassic:
 
                     return new DirectDBAddress(
                         DebugEnumConvert.ToDirectDBArea(diAddress.Area),

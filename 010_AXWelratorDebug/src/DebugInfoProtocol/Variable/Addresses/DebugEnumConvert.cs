@@ -19,11 +19,11 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses
         {
             switch (area)
             {
-                case DIDirectAddress.Types.AddressArea.Volatile:
+                case DIDirectAddress.Types.AddressArea.DbVolatile:
                     return DirectDBArea.Volatile;
-                case DIDirectAddress.Types.AddressArea.Retain:
+                case DIDirectAddress.Types.AddressArea.DbRetain:
                     return DirectDBArea.Retain;
-                case DIDirectAddress.Types.AddressArea.Classic:
+                case DIDirectAddress.Types.AddressArea.DbClassic:
                     return DirectDBArea.Classic;
                 default:
                     throw new ArgumentOutOfRangeException(
@@ -43,8 +43,7 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses
                     return DirectArea.Output;
                 case DIDirectAddress.Types.AddressArea.Memory:
                     return DirectArea.Memory;
-                case DIDirectAddress.Types.AddressArea.Local:
-                    // The protocol's Local area maps to TsL.
+                case DIDirectAddress.Types.AddressArea.TsL:
                     return DirectArea.TsL;
                 default:
                     throw new ArgumentOutOfRangeException(
@@ -58,9 +57,9 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses
         {
             switch (slot)
             {
-                case DINativeAddress.Types.SlotScope.Local:
+                case DINativeAddress.Types.SlotScope.NativeLocal:
                     return SlotScope.Local;
-                case DINativeAddress.Types.SlotScope.Block:
+                case DINativeAddress.Types.SlotScope.NativeBlock:
                     return SlotScope.Block;
                 default:
                     throw new ArgumentOutOfRangeException(nameof (slot), $"Not expected type value: {slot}");
@@ -68,23 +67,23 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses
         }
 
         /// <summary>
-        /// Byte, Word, Dword and Qword map to slot widths of 8, 16, 32 and 64 bits.
+        /// Slot8 to Slot64 map to slot widths of 8, 16, 32 and 64 bits.
         /// </summary>
         internal static SlotKind ToSlotKind(DINativeAddress.Types.SlotKind kind)
         {
             switch (kind)
             {
-                case DINativeAddress.Types.SlotKind.Bit:
+                case DINativeAddress.Types.SlotKind.SlotBit:
                     return SlotKind.SlotBit;
-                case DINativeAddress.Types.SlotKind.Byte:
+                case DINativeAddress.Types.SlotKind.Slot8:
                     return SlotKind.Slot8;
-                case DINativeAddress.Types.SlotKind.Word:
+                case DINativeAddress.Types.SlotKind.Slot16:
                     return SlotKind.Slot16;
-                case DINativeAddress.Types.SlotKind.Dword:
+                case DINativeAddress.Types.SlotKind.Slot32:
                     return SlotKind.Slot32;
-                case DINativeAddress.Types.SlotKind.Qword:
+                case DINativeAddress.Types.SlotKind.Slot64:
                     return SlotKind.Slot64;
-                case DINativeAddress.Types.SlotKind.Real:
+                case DINativeAddress.Types.SlotKind.SlotReal:
                     return SlotKind.SlotReal;
                 case DINativeAddress.Types.SlotKind.Pointer:
                     return SlotKind.Pointer;
