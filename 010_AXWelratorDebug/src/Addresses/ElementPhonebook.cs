@@ -87,7 +87,7 @@ namespace AX.Welrator.Debug.Addresses
             {
                 if (typeElement.IsGlobalType)
                 {
-                    InsertEntry(typeElement, _globalNameEntry);
+                    InsertEntry((IDebugInfoElement)typeElement, _globalNameEntry);
                 }
             }
         }

@@ -7,7 +7,7 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Types
     /// <summary>
     /// Full type view: members, indexing and general type properties together.
     /// </summary>
-    internal interface ITypeInfoElement: IDebugInfoElement, IContainsMembers<ITypeMember>, IIndexableAccess, ITypeInfo
+    internal interface ITypeInfoElement: IContainsMembers<ITypeMember>, IIndexableAccess, ITypeInfo
     {
         bool IsGlobalType { get; }
     }
