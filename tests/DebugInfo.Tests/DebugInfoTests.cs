@@ -17,14 +17,14 @@ namespace DebugInfo.Tests
     public class DebugInfoTests
     {
         // Ids: 1 module, 2 global namespace, 3 file, 10 INT, 11 struct Point, 12 array, 13 data block type, 14 BOOL,
-        // 20 data block, 21 global variable Data, 30 function MyFc, 31 its local, 40 its code location.
+        // 20 data block, 21 global variable Data, 22 global memory bit Start, 30 function MyFc, 31 its local, 40 its code location.
         private static Ref R(long id) => new Ref { Id = id };
 
         internal static DIContainer Container()
         {
             var c = new DIContainer();
             c.Modules.Add(new DIModule { Id = R(1), Name = "main" });
-            c.Namespaces.Add(new DINamespace { Id = R(2), Name = "", Scope = R(1) });
+            c.Namespaces.Add(new DINamespace { Id = R(2), Name = "$GLOBAL", Scope = R(1) });
             c.Files.Add(new DIFile { Id = R(3), File = "src/main.st", Checksum = ByteString.CopyFrom(1, 2) });
             c.BasicTypes.Add(new DIBasicType { Id = R(10), Name = "INT", BitSize = 16, Scope = R(2) });
             c.BasicTypes.Add(new DIBasicType { Id = R(14), Name = "BOOL", BitSize = 1, Scope = R(2) });
@@ -44,6 +44,11 @@ namespace DebugInfo.Tests
             {
                 Id = R(21), Name = "Data", Type = R(13), Scope = R(2),
                 DirectAddress = new DIDirectAddress { Area = DIDirectAddress.Types.AddressArea.DbClassic, Db = 1, Offset = 0, BlockRef = R(20) },
+            });
+            c.Variables.Add(new DIVariable
+            {
+                Id = R(22), Name = "Start", Type = R(14), Scope = R(2),
+                DirectAddress = new DIDirectAddress { Area = DIDirectAddress.Types.AddressArea.Memory, Offset = 8 },
             });
             c.Functions.Add(new DIFunction
             {
@@ -139,13 +144,24 @@ namespace DebugInfo.Tests
         }
 
         [Fact]
+        public void AccessListsDataBlocksAndAreas()
+        {
+            var globals = new AX.Welrator.DebugInfo.Access.DebugInfoGlobalVariableAccess(new MemoryStream(Container().ToByteArray()));
+
+            var db = globals.GetDataBlocks().Single();
+            Assert.Equal(("TGlobalVariablesDB", (ushort)1, 10u), (db.Name, db.BlockNumber, db.VolatileByteSize));
+            Assert.Equal("DataType", db.TryLookupMember("Data").Type.Name);
+            Assert.Equal(("Start", "BOOL", 8u), (globals.MemoryArea.Members.Single().Name, globals.MemoryArea.Members.Single().Type.Name, globals.MemoryArea.Members.Single().RelativeBitOffset));
+        }
+
+        [Fact]
         public void DwarfFormatterNamesEachObjectByIdAndType()
         {
             var stream = new MemoryStream();
             LLVMDwarfFormatter.Format(Container(), stream);
             var lines = Encoding.UTF8.GetString(stream.ToArray()).Split(Environment.NewLine, StringSplitOptions.RemoveEmptyEntries);
 
-            Assert.Equal(13, lines.Length);
+            Assert.Equal(14, lines.Length);
             Assert.StartsWith("!10 = !DIBasicType(", lines.Single(l => l.StartsWith("!10 ")));
             Assert.Contains("Name: \"INT\"", lines.Single(l => l.StartsWith("!10 ")));
             Assert.Contains("Members: [ !DIMember(Name: \"x\", Type: !10", lines.Single(l => l.StartsWith("!11 = !DICompositeType(")));
