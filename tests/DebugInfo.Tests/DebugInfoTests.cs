@@ -151,7 +151,8 @@ namespace DebugInfo.Tests
             var db = globals.GetDataBlocks().Single();
             Assert.Equal(("TGlobalVariablesDB", (ushort)1, 10u), (db.Name, db.BlockNumber, db.VolatileByteSize));
             Assert.Equal("DataType", db.TryLookupMember("Data").Type.Name);
-            Assert.Equal(("Start", "BOOL", 8u), (globals.MemoryArea.Members.Single().Name, globals.MemoryArea.Members.Single().Type.Name, globals.MemoryArea.Members.Single().RelativeBitOffset));
+            var start = globals.MemoryArea.Members.Single();
+            Assert.Equal(("Start", "BOOL", 8u), (start.Name, start.Type.Name, start.RelativeBitOffset));
         }
 
         [Fact]
