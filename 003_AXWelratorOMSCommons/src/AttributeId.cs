@@ -483,6 +483,14 @@ namespace AX.Welrator.OMS.Commons
         MeasurementLargeBuffer = 8148,
         SequenceNumber = 8150,
         MeasurementResult = 8152,
-        SavingTime = 8153
+        SavingTime = 8153,
+        SRVariablesES = SecondaryContainer,
+        AxidDeviceInfo = 0xA001,
+        PlcModuleIdPlugAndPlayProductIdNumeric = 0xA002,
+        SRPlcNameAndLocationStructTypeParmPlcFullName = 0xA003,
+        SessionClientIdentLevel = 0xA004,
+        SessionControlResourceIndexRequestWriteQualified = 0xA005,
+        SessionManagementLogoutState = 0xA006,
+        SysFuncGrpMemoryHandlerOutputMessage = 0xA007
     }
 }

@@ -188,7 +188,23 @@ namespace AX.Welrator.OMS.Commons {
 
         TisSubscriptionReference = 0xA98,
 
-        DebugSetEsSourceInfo = 0x8A11_E000
+        DebugSetEsSourceInfo = 0x8A11_E000,
+
+        SystemResourceIndexEngineeringTask = DebugSetEsSourceInfo,
+
+        AppAddrareaOmsSectionBulkDataIn = Iarea,
+
+        AppAddrareaOmsSectionBulkDataOut = Qarea,
+
+        AppAddrareaOmsSectionMemory = Marea,
+
+        SystemCoreEngineeringTask = 0x8A12_0000,
+
+        PROGRAMfplcEngineeringTask = 0x8A13_0000,
+
+        SRPlcNameAndLocationStructTypeParm = 0x8A14_0000,
+
+        PlcModuleIdPlugAndPlay = 0x0001_0030
     }
 
 }

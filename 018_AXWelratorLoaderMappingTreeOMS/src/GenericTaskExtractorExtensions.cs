@@ -33,7 +33,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
             }
 
 
-            public (string identifier, string value, string[] pragmas)[] Parameters
+            public (string attribute, string value, string[] pragmas)[] Parameters
             {
                 get
                 {
@@ -58,7 +58,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
                 }
             }
 
-            (string identifier, string[] pragmas)[] IGenericTaskInfo.Parameters
+            (string attribute, string[] pragmas)[] IGenericTaskInfo.Parameters
             {
                 get
                 {

@@ -165,7 +165,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
             myObject.CalculateLoadMemorySize(out pdwMemory, StorageFormat.STORAGE_ABSOLUTE,
                 StorageWriteFlags.STORAGE_WRITE_SKIPTARGETONLYVARS).Check();
             // Stores the computed size on the object itself as an unsigned 32-bit attribute.
-            SetValue(myObject, AttributeId.aidLoadMemory, new MappingValues.MappingValueUInt32(pdwMemory));
+            SetValue(myObject, AttributeId.LoadMemorySize, new MappingValues.MappingValueUInt32(pdwMemory));
         }
 
         private void SetValue(Object myObject, AttributeIdMapping aid, MappingValues.MappingValue value)

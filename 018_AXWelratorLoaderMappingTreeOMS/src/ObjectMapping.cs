@@ -60,7 +60,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
                 throw new ArgumentNullException(nameof(value));
             
             // The name attribute is always taken from Name, so setting it directly is refused.
-            if (attributeIdMapping == AttributeId.aidName)
+            if (attributeIdMapping == AttributeId.Name)
                 throw new ArgumentOutOfRangeException(nameof(attributeIdMapping));
             
             // Setting the same attribute again replaces the earlier value.
@@ -77,7 +77,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
             get
             {
                 // The name always comes first, followed by the explicitly set attributes.
-                yield return (AttributeId.aidName, new MappingValues.MappingValueString(Name));
+                yield return (AttributeId.Name, new MappingValues.MappingValueString(Name));
                 foreach (var kvp in _values)
                 {
                     yield return (kvp.Key, kvp.Value);

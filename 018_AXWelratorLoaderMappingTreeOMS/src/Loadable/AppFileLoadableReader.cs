@@ -28,7 +28,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS.Loadable
           throw new AppException("Loadable stream could not be read.");
         }
 
-        LoadableSet = SimaticLoadableReader.Read<LoadableSet>(loadableStream);
+        LoadableSet = WelratorLoadableReader.Read<LoadableSet>(loadableStream);
         // Debug info is read fully into memory; the HMAC from the loadable is paired with it as
         // the hash.
         byte[] debugSymbols = _app.TryGetDebugInfo().ReadToEnd();

@@ -11,7 +11,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS.Loadable
   {
     public DirectoryLoadableReader(string fullFileName, string loadableDirectory)
     {
-      LoadableSet = AX.Welrator.Loadable.SimaticLoadableReader.Read(fullFileName);
+      LoadableSet = AX.Welrator.Loadable.WelratorLoadableReader.Read(fullFileName);
       // The placeholder keeps Path.Combine from receiving null; a missing file leaves
       // ExtendedDebugSet null.
       var debugSetFile = Path.Combine(loadableDirectory,
