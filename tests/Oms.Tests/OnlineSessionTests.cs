@@ -1,11 +1,15 @@
 using System;
+using System.Collections.Generic;
+using System.Linq;
 using System.IO;
+using AX.Welrator.Loader.MappingTreeOMS;
 using AX.Welrator.OMS.Commons;
 using AX.Welrator.OMS.Utils;
 using AX.Welrator.OMS.Utils.SessionHandling;
 using OMSPlus.StandIn;
 using Siemens.Automation.OMSPlus.Managed;
 using Xunit;
+using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 namespace Oms.Tests
 {
@@ -22,6 +26,22 @@ namespace Oms.Tests
         }
 
         public static string NewPlc() => "plc-" + Guid.NewGuid().ToString("N");
+
+        public ProxyRoot ProxyRoot => ClientSession.ProxyObjectRoot;
+
+        public void CreateOmsObjects(IEnumerable<ObjectMapping> mappings)
+        {
+            MappingTreeToOms.CreateOmsObjects(ClientSession.ProxyObjectRoot, ClientSession.GetNextTemporyRID, mappings);
+        }
+
+        public string[] FunctionNames()
+        {
+            var filters = new[] { new Filter { Operation = FilterOperation.Equals, OperationValue = new Value(new Rid((uint)ClassType.FC)) } };
+            Object[] functions = null;
+            int id = -1;
+            ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, filters, new uint[] { (uint)AttributeId.Name }, ref functions, ref id).Check();
+            return functions.Select(f => f.Name).ToArray();
+        }
 
         protected override string OmsApplicationName => "Oms.Tests";
 
@@ -99,6 +119,32 @@ namespace Oms.Tests
             Assert.False(second.AcquireToken(false));
             first.ReleaseToken();
             Assert.True(second.AcquireToken(false));
+        }
+    
+        [Fact]
+        public void DownloadStaysOnlyWhenItsTransactionCommits()
+        {
+            var address = TestSession.NewPlc();
+            var session = new TestSession();
+            session.Connect(address);
+
+            foreach (var name in new[] { "Aborted", "Kept" })
+            {
+                var function = new ObjectMapping(name, 0, (uint)ClassType.FC, RuntimeId.PlcProgram);
+                session.CreateOmsObjects(new[] { function });
+                Object obj = null;
+                session.ProxyRoot.GetObjectFromID(function.RID, ref obj).Check();
+                using var transaction = session.StartTransaction();
+                session.Download(obj);
+                if (name == "Aborted")
+                {
+                    transaction.Abort();
+                }
+            }
+
+            var other = new TestSession();
+            other.Connect(address);
+            Assert.Equal(new[] { "Kept" }, other.FunctionNames());
         }
     }
 }
