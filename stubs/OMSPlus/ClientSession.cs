@@ -430,13 +430,15 @@ namespace Siemens.Automation.OMSPlus.Managed
                 return new Error(ErrorCode.FC2Moving);
             if (addressList.Length == 0 || value == null || addressList[0] == SimulatedPlc.IdentLevelAid)
                 return Error.Fail;
-            if (addressList[0] == SimulatedPlc.TokenAid)
+            if (addressList[0] == SimulatedPlc.TokenAid && value.IsEmpty)
             {
-                if (value.IsEmpty)
-                    return Error.Of(node.Attributes.Remove(SimulatedPlc.TokenAid) || true);
-                if (Plc.Find(SimulatedPlc.SessionsRid).Children.Any(s => s != node && s.Attributes.ContainsKey(SimulatedPlc.TokenAid)))
-                    return Error.Fail;
+                node.Attributes.Remove(SimulatedPlc.TokenAid);
+                return Error.Ok;
             }
+            if (addressList[0] == SimulatedPlc.TokenAid && Plc.Find(SimulatedPlc.SessionsRid).Children.Any(s => s != node && s.Attributes.ContainsKey(SimulatedPlc.TokenAid)))
+                return Error.Fail;
+            if (addressList[0] == SimulatedPlc.StateRequestAid && rid == SimulatedPlc.CpuRid)
+                addressList = SimulatedPlc.OperatingState;
             var error = node.SetVariableSubrange(addressList, value);
             if (error.Succeeded)
                 Plc.Written(node, addressList[0], value);
@@ -471,6 +473,8 @@ namespace Siemens.Automation.OMSPlus.Managed
                 var node = Plc.Find(rid.RID);
                 if (node == null)
                     return new Error(ErrorCode.FC2Moving);
+                if (node.Parent?.Id == SimulatedPlc.SessionsRid)
+                    Plc.Written(node, SimulatedPlc.LogoutStateAid, new Value((byte)0));
                 return Error.Of(node.Parent != null && node.Parent.Children.Remove(node));
             });
         }

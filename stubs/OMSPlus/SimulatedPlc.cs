@@ -1,11 +1,17 @@
 // Stand-in for a PLC, which cannot be had here: the simulated PLC behind the OMS client library stand-in. It does
 // no networking; every address is one simulated PLC whose whole state is one JSON file under PLC_STANDIN_DIR
-// (default: "plc-standin" in the system temp folder), so separate runs of the program see the same PLC: its object
-// tree (what was downloaded, with attributes, links and children; sessions with their login data, access level and
-// token), the I, Q and M areas and data-block memory as bytes (the MemoryAid attribute of the area and DB objects),
-// the operating state (an attribute of the CPU object), its access protection and TLS certificate. Every answer
-// is read from this state. Jobs (monitor, modify, watch) are objects under the job container; a subscription
-// is told when the PLC writes an attribute of an object it references (see ClientSession.OnWritten).
+// (default: "plc-standin" in the system temp folder), so separate runs of the program see the same PLC. Every
+// answer is read from this state:
+// - the object tree: what was downloaded, with attributes, links and children; the sessions (login data, access
+//   level, token) under the session container;
+// - the I, Q and M areas and data-block memory as bytes: the MemoryAid attribute of the area objects and of the
+//   data block objects (DataBlockRid | number), read and written with ReadMemory/WriteMemory;
+// - the operating state: a PlcState number at OperatingState of the CPU object; a write of the state request
+//   attribute on the CPU sets it;
+// - its protection (password, level without it) and TLS certificate.
+// Jobs (monitor, modify, watch) are objects that the job layer downloads under the job container with their
+// request attributes; the PLC's answers are attribute writes, which reach each downloaded subscription that
+// references the written object (ClientSession.OnWritten, through AttributeWritten).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,7 +31,8 @@ namespace OMSPlus.StandIn
         public const uint MemoryAid = 0xA001;
         internal const uint ProductIdAid = 0xA002, PlcNameAid = 0xA003, IdentLevelAid = 0xA004, TokenAid = 0xA005, LogoutStateAid = 0xA006;
         internal const uint OwnerProcessAid = 0xA0FF, ClassAid = 604;
-        internal const uint SessionsRid = 0x06;
+        internal const uint SessionsRid = 0x06, CpuRid = 0x30, StateRequestAid = 2167;
+        internal static readonly uint[] OperatingState = { 0x08BD, 0x0D9E };
         public const uint InputsRid = 0x50, OutputsRid = 0x51, MarkersRid = 0x52;
         /// <summary>RID of data block n is DataBlockRid | n.</summary>
         public const uint DataBlockRid = 0x8A0E0000;
@@ -198,15 +205,17 @@ namespace OMSPlus.StandIn
             return memory;
         }
 
-        /// <summary>The PLC as it comes out of the box: an empty program, areas of 1024 bytes, in RUN.</summary>
+        /// <summary>The PLC as it comes out of the box: an empty program, areas of 1024 bytes, in RUN (8). Below the root:
+        /// the program, sessions, job container, CPU, configured types, core engineering task, name and location,
+        /// module identity, ES source-information container.</summary>
         private static Object FactoryTree()
         {
             var root = new Object { Id = 0x01, ClassId = 2478 };
-            foreach (var rid in new uint[] { 0x03, 0x06, 0x07, 0x30, 537, 0x8A120000, 0x8A14_0000, 0x0001_0030, 0x8A11E000 })
-                root.Adopt(new Object { Id = rid, ClassId = rid == 0x8A11E000 ? 4273u : 0u });
+            foreach (var rid in new uint[] { 0x03, SessionsRid, 0x07, CpuRid, 537, 0x8A12_0000, 0x8A14_0000, 0x0001_0030, 0x8A11_E000 })
+                root.Adopt(new Object { Id = rid, ClassId = rid == 0x8A11_E000 ? 4273u : 0u });
             foreach (var (rid, cls) in new[] { (InputsRid, 2595u), (OutputsRid, 2621u), (MarkersRid, 2602u) })
                 root.Adopt(new Object { Id = rid, ClassId = cls, Attributes = { [MemoryAid] = Object.NewValue(v => v.SetValue(new byte[1024])) } });
-            root.Find(0x30).SetVariableSubrange(new uint[] { 0x08BD, 0x0D9E }, new Value((byte)8));
+            root.Find(CpuRid).SetVariableSubrange(OperatingState, new Value((byte)8));
             root.Find(0x8A14_0000).Attributes[PlcNameAid] = Object.NewValue(v => v.SetValue("Simulated PLC"));
             var productId = new byte[8].Concat(Encoding.ASCII.GetBytes("0SIM 510-0AA00-0AB0")).ToArray();
             root.Find(0x0001_0030).Attributes[ProductIdAid] = Object.NewValue(v => v.SetValue(productId));
