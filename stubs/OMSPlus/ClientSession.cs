@@ -8,7 +8,7 @@ using System.Linq;
 using System.Net;
 using System.Security;
 using System.Text.Json;
-using OMSPlus.StandIn;
+using PlcStandIn;
 
 namespace Siemens.Automation.OMSPlus.Managed
 {

@@ -23,7 +23,7 @@ using System.Text.Json.Serialization;
 using Siemens.Automation.OMSPlus.Managed;
 using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
-namespace OMSPlus.StandIn
+namespace PlcStandIn
 {
     public sealed class SimulatedPlc
     {

@@ -6,7 +6,7 @@ using AX.Welrator.Loader.MappingTreeOMS;
 using AX.Welrator.OMS.Commons;
 using AX.Welrator.OMS.Utils;
 using AX.Welrator.OMS.Utils.SessionHandling;
-using OMSPlus.StandIn;
+using PlcStandIn;
 using Siemens.Automation.OMSPlus.Managed;
 using Xunit;
 using Object = Siemens.Automation.OMSPlus.Managed.Object;
