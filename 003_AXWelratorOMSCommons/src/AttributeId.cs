@@ -484,7 +484,9 @@ namespace AX.Welrator.OMS.Commons
         SequenceNumber = 8150,
         MeasurementResult = 8152,
         SavingTime = 8153,
+        // The ES source-information container (4683, as ESSourceInfoAccessor reads it).
         SRVariablesES = SecondaryContainer,
+        // No value for these stands elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds.
         AxidDeviceInfo = 0xA001,
         PlcModuleIdPlugAndPlayProductIdNumeric = 0xA002,
         SRPlcNameAndLocationStructTypeParmPlcFullName = 0xA003,

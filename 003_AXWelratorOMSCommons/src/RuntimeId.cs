@@ -190,8 +190,15 @@ namespace AX.Welrator.OMS.Commons {
 
         DebugSetEsSourceInfo = 0x8A11_E000,
 
+        /// <summary>
+        /// The object of the ES source-information container (2316427264, as ESSourceInfoAccessor reads it).
+        /// </summary>
         SystemResourceIndexEngineeringTask = DebugSetEsSourceInfo,
 
+        /// <summary>
+        /// The application address areas are the I, Q and M area objects. No value for the ids after them stands
+        /// elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds.
+        /// </summary>
         AppAddrareaOmsSectionBulkDataIn = Iarea,
 
         AppAddrareaOmsSectionBulkDataOut = Qarea,
