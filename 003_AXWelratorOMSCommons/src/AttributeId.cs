@@ -483,6 +483,16 @@ namespace AX.Welrator.OMS.Commons
         MeasurementLargeBuffer = 8148,
         SequenceNumber = 8150,
         MeasurementResult = 8152,
-        SavingTime = 8153
+        SavingTime = 8153,
+        // The ES source-information container (4683, as ESSourceInfoAccessor reads it).
+        SRVariablesES = SecondaryContainer,
+        // No value for these stands elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds.
+        AxidDeviceInfo = 0xA001,
+        PlcModuleIdPlugAndPlayProductIdNumeric = 0xA002,
+        SRPlcNameAndLocationStructTypeParmPlcFullName = 0xA003,
+        SessionClientIdentLevel = 0xA004,
+        SessionControlResourceIndexRequestWriteQualified = 0xA005,
+        SessionManagementLogoutState = 0xA006,
+        SysFuncGrpMemoryHandlerOutputMessage = 0xA007
     }
 }
