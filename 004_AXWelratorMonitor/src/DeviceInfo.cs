@@ -32,7 +32,7 @@ namespace AX.Welrator.Monitor
         /// </summary>
         private readonly Dictionary<DirectArea, int> m_AreaSizes = new Dictionary<DirectArea, int>
         {
-            [DirectArea.Marker] = int.MaxValue
+            [DirectArea.Memory] = int.MaxValue
         };
 
         public bool TryReserveResources(int jobValues, IJob job)
@@ -68,9 +68,8 @@ namespace AX.Welrator.Monitor
 
         public void SetAreaSize(DirectArea area, int length)
         {
-            // Add throws on a duplicate key, so each area size can be set only once, including the
-            // marker area seeded above.
-            m_AreaSizes.Add(area, length);
+            // A real size replaces the one seeded above.
+            m_AreaSizes[area] = length;
         }
 
         /// <summary>

@@ -1,4 +1,7 @@
 using AX.Welrator.Debug;
+using AX.Welrator.Monitor.OMSImplementation;
+using AX.Welrator.Monitor.OMSImplementation.ClientSessionExtensions;
+using AX.Welrator.Monitor.OMSImplementation.PlcExplore;
 using AX.Welrator.OMS.Commons;
 using AX.Welrator.OMS.Utils;
 using AX.Welrator.OMS.Utils.ESSourceInfo;
@@ -23,6 +26,8 @@ namespace AX.Welrator.Monitor
         /// The key for the keyed hash that guards the debug symbols read from the controller.
         /// </summary>
         private static readonly byte[] MAC_KEY = Encoding.UTF8.GetBytes("<MAC_KEY_PLACEHOLDER>");
+
+        private DeviceInfo m_DeviceInfo;
 
         public OmsSession() :
             base(CreateRoot())
@@ -122,7 +127,7 @@ namespace AX.Welrator.Monitor
                 .Check();
         }
 
-        public (Subscription subscription, Object subRef) CreateSubscription(Object targetObject, ClientSession.NoticeCBHandler notificationHandler, SubscriptionRouteMode mode)
+        public (Subscription subscription, Object subRef) CreateSubscription(Object targetObject, ClientSession.NoticeCBHandler notificationHandler, SubscriptionRouteMode mode, byte creditsToAdd)
         {
             if (targetObject == null)
             {
@@ -154,6 +159,9 @@ namespace AX.Welrator.Monitor
                             ClientSession.GetNextTemporyRID()).Check();
 
             subRef.Name = "SubRef_" + subscription.Name;
+            subRef.AddLink(targetObject).Check();
+            using var credits = new Value(creditsToAdd);
+            targetObject.SetSyncVariable(new Aid((uint)AttributeId.NotificationCredit), credits).Check();
 
             return (subscription, subRef);
         }
@@ -228,10 +236,71 @@ namespace AX.Welrator.Monitor
                 throw new MonitorException("PLCs with active F-Program are not supported.");
             }
 
-            if (identData.Type == WelratorType.Unknown || identData.Type == WelratorType.Simulation)
+            if (identData.Type == SimaticType.Undefined)
             {
                 Disconnect();
                 throw new MonitorException($"This type of PLC with MLFB '{identData.Mlfb}' is not supported. Check hardware configuration.");
+            }
+        }
+
+        public IPlcBlockInfos ExploreBlocks()
+        {
+            return ClientSession.ExploreBlocks();
+        }
+
+        /// <summary>
+        /// The device is inspected once per session, so the jobs of the session share its resources.
+        /// </summary>
+        DeviceInfo IOmsSession.GetDeviceInfo()
+        {
+            return m_DeviceInfo ??= new PlcInspector().Inspect(this);
+        }
+
+        public bool ReadJobAttributes(Object subscriptionInputObject, out byte[] result, out bool enabled, out byte credit)
+        {
+            result = null;
+            enabled = false;
+            credit = 0;
+            Value resultValue = null, enabledValue = null, creditValue = null;
+            int status = -1;
+            var rid = subscriptionInputObject.RID;
+            try
+            {
+                return ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.Result), ref resultValue, ref status).Succeeded
+                       && ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.TisJobEnableActual), ref enabledValue, ref status).Succeeded
+                       && ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.NotificationCredit), ref creditValue, ref status).Succeeded
+                       && resultValue.GetValue(ref result).Succeeded
+                       && enabledValue.GetValue(ref enabled).Succeeded
+                       && creditValue.GetValue(ref credit).Succeeded;
+            }
+            finally
+            {
+                resultValue?.Dispose();
+                enabledValue?.Dispose();
+                creditValue?.Dispose();
+            }
+        }
+
+        /// <summary>
+        /// Sets the job attributes on the local object, before it is downloaded.
+        /// </summary>
+        public void SetJobAttributes(Object jobOmsObject, bool enabled, byte[] trigger, byte[] request, bool isModifyingJob)
+        {
+            SetSyncVariable(jobOmsObject, AttributeId.TisJobEnabledConf, new Value(enabled));
+            SetSyncVariable(jobOmsObject, AttributeId.ModifyingJob, new Value(isModifyingJob));
+            var triggerValue = new Value();
+            triggerValue.SetValue(trigger).Check();
+            SetSyncVariable(jobOmsObject, AttributeId.Trigger, triggerValue);
+            var requestValue = new Value();
+            requestValue.SetValue(request).Check();
+            SetSyncVariable(jobOmsObject, AttributeId.Request, requestValue);
+        }
+
+        private static void SetSyncVariable(Object obj, AttributeId attribute, Value value)
+        {
+            using (value)
+            {
+                obj.SetSyncVariable(new Aid((uint)attribute), value).Check();
             }
         }
 

@@ -1,7 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
-using AX.Welrator.Debug.Addresses;
+using AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Direct;
 using AX.Welrator.Monitor.TIS;
 using AX.Welrator.Monitor.TIS.Protocol;
 using AX.Welrator.OMS.Commons;
@@ -13,11 +13,11 @@ namespace AX.Welrator.Monitor
     [ExcludeFromCodeCoverage]
     class PlcInspector : IPlcInspector
     {
-        readonly Dictionary<RuntimeId, DataArea> ridToDataArea = new Dictionary<RuntimeId, DataArea>()
+        readonly Dictionary<RuntimeId, DirectArea> ridToDataArea = new Dictionary<RuntimeId, DirectArea>()
         {
-            {RuntimeId.AppAddrareaOmsSectionBulkDataIn, DataArea.Input},
-            {RuntimeId.AppAddrareaOmsSectionBulkDataOut, DataArea.Output},
-            {RuntimeId.AppAddrareaOmsSectionMemory, DataArea.Memory},
+            {RuntimeId.AppAddrareaOmsSectionBulkDataIn, DirectArea.Input},
+            {RuntimeId.AppAddrareaOmsSectionBulkDataOut, DirectArea.Output},
+            {RuntimeId.AppAddrareaOmsSectionMemory, DirectArea.Memory},
         };
 
 

@@ -11,21 +11,23 @@ namespace AX.Welrator.Monitor.ErrorCodes
         private static readonly Dictionary<ValidityFlags, ErrorCode> validityToErrorCode =
             new Dictionary<ValidityFlags, ErrorCode>
             {
-                [ValidityFlags.NoValue] = ErrorCode.NoValue,
-                [ValidityFlags.AddressSignatureMismatch] = ErrorCode.AddressSignatureMismatch,
-                [ValidityFlags.AddressBlockOrAreaNotExisting] = ErrorCode.AddressBlockOrAreaNotExisting,
-                [ValidityFlags.AddressBlockOrAreaTooShort] = ErrorCode.AddressBlockOrAreaTooShort,
-                [ValidityFlags.AddressOverlapsModuleBoundary] = ErrorCode.AddressOverlapsModuleBoundary,
-                [ValidityFlags.AddressAccessTimeout] = ErrorCode.AddressAccessTimeout,
-                [ValidityFlags.AddressOnlyPartiallyAccessible] = ErrorCode.AddressOnlyPartiallyAccessible,
-                [ValidityFlags.ReplacedValue] = ErrorCode.ReplacedValue,
-                [ValidityFlags.PartiallyReplacedValue] = ErrorCode.PartiallyReplacedValue,
+                [ValidityFlags.Invalid] = ErrorCode.NoValue,
+                [ValidityFlags.Value] = ErrorCode.NoValue,
+                [ValidityFlags.Signature] = ErrorCode.AddressSignatureMismatch,
+                [ValidityFlags.Access] = ErrorCode.AddressBlockOrAreaNotExisting,
+                [ValidityFlags.NotForcable] = ErrorCode.AddressBlockOrAreaNotExisting,
+                [ValidityFlags.ReadOnly] = ErrorCode.AddressBlockOrAreaNotExisting,
+                [ValidityFlags.Range] = ErrorCode.AddressBlockOrAreaTooShort,
+                [ValidityFlags.NoModule] = ErrorCode.AddressOverlapsModuleBoundary,
+                [ValidityFlags.Timeout] = ErrorCode.AddressAccessTimeout,
+                [ValidityFlags.Partial] = ErrorCode.AddressOnlyPartiallyAccessible,
+                [ValidityFlags.Replaced] = ErrorCode.ReplacedValue,
+                [ValidityFlags.ReplacedP] = ErrorCode.PartiallyReplacedValue,
             };
 
         internal static ErrorCode ValidityToErrorCode(ValidityFlags validity)
         {
-            // Only single listed flags are mapped. Any other value, including a combination of
-            // flags, throws KeyNotFoundException.
+            // Every flag but Valid is mapped; a value outside the enum throws KeyNotFoundException.
             return validityToErrorCode[validity];
         }
     }

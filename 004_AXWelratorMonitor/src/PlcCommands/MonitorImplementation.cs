@@ -71,7 +71,7 @@ namespace AX.Welrator.Monitor.PlcCommands
             var jobData = BuildJobData(allValidAddresses, triggerEvent);
             DeviceInfo deviceInfo = OmsSession.GetDeviceInfo();
             var installResult = jobData.Install(deviceInfo);
-            if (installResult != JobInstallationResult.Installed)
+            if (installResult != JobInstallationResult.Allright)
             {
                 throw new MonitorException($"Job was not installed successfully. Reason: {installResult}");
             }

@@ -47,7 +47,8 @@ namespace AX.Welrator.Monitor.PlcCommands
                 MappingInfos.Add(new MapToMonDataAddress(
                     debugInformation,
                     plcBlockInfos,
-                    singleInput));
+                    singleInput,
+                    debugLocation: null));
             }
 
             // Each mapping lands in exactly one of the two lists, so together they always hold
@@ -72,7 +73,7 @@ namespace AX.Welrator.Monitor.PlcCommands
             {
                 foreach (var mapping in mappingInfo.SymbolsMapping)
                 {
-                    resultList.Add(mapping.Address);
+                    resultList.Add(mapping.monitorDataAddress);
                 }
             }
 

@@ -1,3 +1,5 @@
+using AX.Welrator.Debug;
+
 namespace AX.Welrator.Monitor.PlcCommands
 {
     /// <summary>

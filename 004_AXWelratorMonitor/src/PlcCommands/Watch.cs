@@ -16,6 +16,7 @@ using AX.Welrator.Monitor.UserInputs;
 using AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Direct;
 using AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Native;
 using AX.Welrator.Debug.DebugInfoProtocol.Variable.AddressInfos;
+using BlockType = AX.Welrator.Monitor.OMSImplementation.PlcExplore.BlockType;
 
 namespace AX.Welrator.Monitor.PlcCommands
 {
@@ -54,7 +55,7 @@ namespace AX.Welrator.Monitor.PlcCommands
                 var deviceInfo = _omsSession.GetDeviceInfo();
 
                 var result = watchJob.Install(deviceInfo);
-                if (result != JobInstallationResult.Success)
+                if (result != JobInstallationResult.Allright)
                 {
                     throw new MonitorException(result.ToString());
                 }

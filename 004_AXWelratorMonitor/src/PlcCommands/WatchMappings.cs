@@ -6,6 +6,7 @@ using AX.Welrator.Monitor.TIS.Protocol;
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using BlockType = AX.Welrator.Monitor.OMSImplementation.PlcExplore.BlockType;
 
 namespace AX.Welrator.Monitor.PlcCommands
 {

@@ -15,8 +15,8 @@ internal static class AddressConversion
         {
             AddressRoutingErrorCode.DimensionCountOfArrayDoesNotMatch => ErrorCode.DimensionCountOfArrayDoesNotMatch,
             AddressRoutingErrorCode.ElementOfArrayIsOutOfBoundary => ErrorCode.ElementOfArrayIsOutOfBoundary,
-            AddressRoutingErrorCode.TypeNotSupported => ErrorCode.UnsupportedType,
-            AddressRoutingErrorCode.SymbolNotFound => ErrorCode.UnknownSymbol,
+            AddressRoutingErrorCode.UnsupportedType => ErrorCode.UnsupportedType,
+            AddressRoutingErrorCode.UnknownSymbol => ErrorCode.UnknownSymbol,
 
             _ => ErrorCode.UnknownSymbol
         };

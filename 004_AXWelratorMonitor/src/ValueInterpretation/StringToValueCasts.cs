@@ -118,8 +118,8 @@ namespace AX.Welrator.Monitor.ValueInterpretation
 		{
 			// Unused upper bytes stay zero; there is never sign extension.
 			var result = new long[1];
-			var resultSpan = MemoryMarshal.Cast<long, byte>(result);
-			var sourceSpan = MemoryMarshal.Cast<T, byte>(new[] {input});
+			var resultSpan = MemoryMarshal.Cast<long, byte>(result.AsSpan());
+			var sourceSpan = MemoryMarshal.Cast<T, byte>(new[] {input}.AsSpan());
 
 			//  3     2      1      0   <-- big endian bit indexes
 			// ... | DD | CC | BB | AA

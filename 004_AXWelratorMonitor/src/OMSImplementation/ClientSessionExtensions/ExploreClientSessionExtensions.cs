@@ -1,4 +1,5 @@
 using AX.Welrator.Monitor.OMSImplementation.PlcExplore;
+using AX.Welrator.OMS.Utils;
 using Siemens.Automation.OMSPlus.Managed;
 using System;
 using System.Linq;

@@ -42,7 +42,7 @@ namespace AX.Welrator.Monitor.Results.Monitor
             return results;
         }
 
-        private List<ITypeResult> GetTypeResults(MapToMonDataAddress monitorMappingInfo, ITISRequestResult tisRequestResult)
+        internal static List<ITypeResult> GetTypeResults(MapToMonDataAddress monitorMappingInfo, ITISRequestResult tisRequestResult)
         {
             var typeResults = new List<ITypeResult>();
             // only need to evaluate mapping if it is valid according to MapToMonDataAddress

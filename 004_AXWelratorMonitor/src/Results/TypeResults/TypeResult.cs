@@ -1,4 +1,6 @@
 using AX.Welrator.Debug.Addresses;
+using AX.Welrator.Debug.DebugInfoProtocol.Types;
+using AX.Welrator.Monitor.Results.Helpers;
 using AX.Welrator.Monitor.ErrorCodes;
 using AX.Welrator.Monitor.Output.Models.ResultDtos;
 using AX.Welrator.Monitor.Results.ResultForUserInput.TypeResults;
@@ -35,6 +37,26 @@ namespace AX.Welrator.Monitor.Results.TypeResults
             ElementName = name;
             ErrorCode = errorCode;
             HasError = true;
+        }
+
+        /// <summary>
+        /// A result with a value read from the raw bytes; an array gets one sub result per element.
+        /// </summary>
+        internal TypeResult(string name, ITypeInfo typeInfo, byte[] typeResultData, IntegerEndianess? integerEndianess)
+        {
+            ElementName = name;
+            _typeInfo = typeInfo;
+            TypeName = typeInfo.Name;
+            _typeResultData = typeResultData;
+            _integerEndianess = integerEndianess ?? IntegerEndianess.Big;
+            if (typeInfo is ArrayTypeinfoElement arrayType)
+            {
+                _subResults = new ArrayTypeInfoHelper(arrayType).GetSubResults(typeResultData, integerEndianess);
+            }
+            else
+            {
+                TryGetValues(typeInfo.IsWStringType ? "WSTRING" : typeInfo.IsStringType ? "STRING" : typeInfo.Name);
+            }
         }
 
         private void TryGetValues(string typeName)
