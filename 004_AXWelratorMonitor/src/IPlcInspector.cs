@@ -1,4 +1,4 @@
-using AX.Welrator.Monitor;
+using AX.Welrator.Monitor.OMSImplementation;
 
 namespace AX.Welrator.Monitor
 {

@@ -127,7 +127,7 @@ namespace AX.Welrator.Monitor
                 .Check();
         }
 
-        public (Subscription subscription, Object subRef) CreateSubscription(Object targetObject, ClientSession.NoticeCBHandler notificationHandler, SubscriptionRouteMode mode, byte creditsToAdd)
+        public (Subscription, Object) CreateSubscription(Object targetObject, ClientSession.NoticeCBHandler notificationHandler, SubscriptionRouteMode mode, byte creditsToAdd)
         {
             if (targetObject == null)
             {
@@ -263,15 +263,18 @@ namespace AX.Welrator.Monitor
             credit = 0;
             Value resultValue = null, enabledValue = null, creditValue = null;
             int status = -1;
+            byte enabledByte = 0;
             var rid = subscriptionInputObject.RID;
             try
             {
-                return ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.Result), ref resultValue, ref status).Succeeded
-                       && ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.TisJobEnableActual), ref enabledValue, ref status).Succeeded
-                       && ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.NotificationCredit), ref creditValue, ref status).Succeeded
-                       && resultValue.GetValue(ref result).Succeeded
-                       && enabledValue.GetValue(ref enabled).Succeeded
-                       && creditValue.GetValue(ref credit).Succeeded;
+                var read = ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.Result), ref resultValue, ref status).Succeeded
+                           && ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.TisJobEnableActual), ref enabledValue, ref status).Succeeded
+                           && ClientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.NotificationCredit), ref creditValue, ref status).Succeeded
+                           && resultValue.GetValue(ref result).Succeeded
+                           && enabledValue.GetValue(ref enabledByte).Succeeded
+                           && creditValue.GetValue(ref credit).Succeeded;
+                enabled = enabledByte != 0;
+                return read;
             }
             finally
             {

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Diagnostics.CodeAnalysis;
 using AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Direct;
+using AX.Welrator.Monitor.OMSImplementation;
 using AX.Welrator.Monitor.TIS;
 using AX.Welrator.Monitor.TIS.Protocol;
 using AX.Welrator.OMS.Commons;

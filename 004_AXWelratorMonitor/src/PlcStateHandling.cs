@@ -8,13 +8,13 @@ using Siemens.Automation.OMSPlus.Managed;
 namespace AX.Welrator.Monitor
 {
     /// <summary>
-    /// Reads and requests the PLC's operating state through the attributes of its CPU execution unit.
+    /// Reads and requests the PLC's operating state through the attributes of its CPU.
     /// </summary>
     internal static class PlcStateHandling
     {
         internal static PlcState GetPlcState(IOmsSession session)
         {
-            using var value = session.GetValueRemote(RuntimeId.CpuExecUnit, AttributeId.DIS_OperatingState);
+            using var value = session.GetValueRemote(RuntimeId.Cpu, AttributeId.DIS_OperatingState);
             byte state = 0;
             value.GetValue(ref state).Check();
             return (PlcState)state;
@@ -32,7 +32,7 @@ namespace AX.Welrator.Monitor
                 _ => throw new ArgumentException($"The PLC state {newPlcState} cannot be requested.", nameof(newPlcState))
             };
             using var value = new Value((byte)state);
-            session.SetValueRemote(RuntimeId.CpuExecUnit, AttributeId.OperatingStateReq, value);
+            session.SetValueRemote(RuntimeId.Cpu, AttributeId.OperatingStateReq, value);
         }
     }
 }

@@ -4,3 +4,4 @@ using System.Runtime.CompilerServices;
 [assembly: InternalsVisibleTo("AX.Simatic.Monitor")]
 [assembly: InternalsVisibleTo("welrator")]
 [assembly: InternalsVisibleTo("DebugInfo.Tests")]
+[assembly: InternalsVisibleTo("Monitor.Tests")]

@@ -108,9 +108,9 @@ namespace AX.Welrator.Monitor.Mapping
                     return checked(new DataAddressIndirectOffset((int)bitWidth, access2, (ushort)slot2.Number, slot2.Offset));
 
                 case INativeSlot slot3:
-                    // UblockValue slots are addressed through an indirect offset of zero; all
+                    // Pointer slots are addressed through an indirect offset of zero; all
                     // other slot kinds go through a native address.
-                    if (slot3.Kind == SlotKind.UblockValue)
+                    if (slot3.Kind == SlotKind.Pointer)
                     {
                         var access3 = Convert(slot3.Scope);
 
@@ -135,7 +135,7 @@ namespace AX.Welrator.Monitor.Mapping
                 case SlotScope.Local:
                     result = Access.TypeSafe;
                     break;
-                case SlotScope.ParameterCall:
+                case SlotScope.Block:
                     result = Access.Block | Access.TypeSafe;
                     break;
                 default:

@@ -24,7 +24,7 @@ namespace AX.Welrator.Monitor.Results.TypeResults
         public bool HasValue { get; private set; } = false;
         public bool HasSubResults => _subResults.Any();
         public bool HasError { get; private set; } = false;
-        public ErrorCode ErrorCode { get; private set; } = null;
+        public ErrorCode ErrorCode { get; private set; }
         public string TypeName { get; private set; }
 
         /// <summary>

@@ -63,7 +63,7 @@ namespace AX.Welrator.Monitor.TIS.Jobs
             {
                 _jobObject = _session.CreateObjectWithTempRID(RuntimeId.SessionTisJob);
                 _session.SetJobAttributes(_jobObject, false, RequestData.Trigger, RequestData.Request, this is IModifyJob);
-                (_subscription, _) = _session.CreateSubscription(_jobObject, OnNotification, default, Credits);
+                (_subscription, _) = _session.CreateSubscription(_jobObject, (_, _) => OnNotification(), default, Credits);
                 _session.Download(_jobObject, new Rid((uint)RuntimeId.TisJobCont));
                 _jobDownloaded = true;
                 _session.Download(_subscription);
