@@ -11,6 +11,15 @@ namespace AX.Welrator.Monitor.TIS.Jobs
     /// <summary>
     /// A TIS job on the PLC: a job object holding the request and trigger bytes, and a subscription through which
     /// the PLC notifies each new result. Installed disabled; enabling starts it.
+    /// <para>
+    /// The job object (class <see cref="RuntimeId.SessionTisJob"/>, downloaded below
+    /// <see cref="RuntimeId.TisJobCont"/>) carries <c>Request</c> and <c>Trigger</c> (octet strings, see
+    /// <see cref="Protocol.Generation.RequestGenerator"/>), <c>ModifyingJob</c>, <c>TisJobEnabledConf</c> (set to
+    /// enable or disable it) and <c>NotificationCredit</c>. The PLC writes the result into its <c>Result</c>
+    /// attribute (with <c>TisJobEnableActual</c> and the remaining <c>NotificationCredit</c>), which notifies the
+    /// subscription; the job then reads them and, when the credit is used up, writes
+    /// <c>IncrementNotificationCredit</c>.
+    /// </para>
     /// </summary>
     internal abstract class Job : IJob
     {
