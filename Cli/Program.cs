@@ -7,6 +7,7 @@ namespace AX.Welrator.Cli
     /// The program's start: one command per job.
     /// </summary>
     [Command(Name = "welrator", Description = "Loads a program onto a PLC and shows or changes its values.")]
+    [Subcommand(typeof(WatchCommand))]
     [VersionOptionFromMember("--version", MemberName = nameof(Version))]
     public class Program
     {
