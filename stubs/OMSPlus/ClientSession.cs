@@ -214,6 +214,7 @@ namespace Siemens.Automation.OMSPlus.Managed
             {
                 Plc.Refresh();
                 Plc.Find(SimulatedPlc.SessionsRid).Children.RemoveAll(s => s.Id == m_Session.Id);
+                Plc.RemoveJobsOfEndedSessions();
                 Plc.Save();
             }
             m_Session = null;

@@ -10,8 +10,8 @@
 //   attribute on the CPU sets it;
 // - its protection (password, level without it) and TLS certificate.
 // Jobs (monitor, modify, watch) are objects that the job layer downloads under the job container with their
-// request attributes; the PLC's answers are attribute writes, which reach each downloaded subscription that
-// references the written object (ClientSession.OnWritten, through AttributeWritten).
+// request attributes; the PLC executes them (SimulatedPlcJobs.cs) and answers with attribute writes, which reach each
+// downloaded subscription that references the written object (ClientSession.OnWritten, through AttributeWritten).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,7 +25,7 @@ using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 namespace PlcStandIn
 {
-    public sealed class SimulatedPlc
+    public sealed partial class SimulatedPlc
     {
         /// <summary>The bytes of an I, Q or M area or a data block, as an attribute of its object.</summary>
         public const uint MemoryAid = 0xA001;
@@ -90,13 +90,18 @@ namespace PlcStandIn
             lock (this)
             {
                 Refresh();
-                var memory = MemoryOf(rid);
-                if (memory.Length < offset + data.Length)
-                    Array.Resize(ref memory, offset + data.Length);
-                data.CopyTo(memory, offset);
-                Find(rid).Attributes[MemoryAid] = Object.NewValue(v => v.SetValue(memory));
+                Poke(rid, offset, data);
                 Save();
             }
+        }
+
+        private void Poke(uint rid, int offset, byte[] data)
+        {
+            var memory = MemoryOf(rid);
+            if (memory.Length < offset + data.Length)
+                Array.Resize(ref memory, offset + data.Length);
+            data.CopyTo(memory, offset);
+            Find(rid).Attributes[MemoryAid] = Object.NewValue(v => v.SetValue(memory));
         }
 
         public void Save()
@@ -128,7 +133,11 @@ namespace PlcStandIn
             }
         }
 
-        internal void Written(Object node, uint aid, Value value) => AttributeWritten?.Invoke(node, aid, value);
+        internal void Written(Object node, uint aid, Value value)
+        {
+            JobWritten(node, aid, value);
+            AttributeWritten?.Invoke(node, aid, value);
+        }
 
         internal bool StartTransaction()
         {
@@ -173,6 +182,7 @@ namespace PlcStandIn
             // Sessions of runs that ended without logging out are gone.
             var sessions = Find(SessionsRid).Children;
             sessions.RemoveAll(s => s.Attributes.TryGetValue(OwnerProcessAid, out var pid) && !IsRunning(pid.Number));
+            RemoveJobsOfEndedSessions();
         }
 
         private static bool IsRunning(ulong pid)
