@@ -10,6 +10,7 @@ using Siemens.Automation.OMSPlus.Managed;
 using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 [assembly: InternalsVisibleTo("welrator")]
+[assembly: InternalsVisibleTo("Load.Tests")]
 
 namespace AX.Welrator.Loader.Download.Online
 {
