@@ -188,7 +188,30 @@ namespace AX.Welrator.OMS.Commons {
 
         TisSubscriptionReference = 0xA98,
 
-        DebugSetEsSourceInfo = 0x8A11_E000
+        DebugSetEsSourceInfo = 0x8A11_E000,
+
+        /// <summary>
+        /// The object of the ES source-information container (2316427264, as ESSourceInfoAccessor reads it).
+        /// </summary>
+        SystemResourceIndexEngineeringTask = DebugSetEsSourceInfo,
+
+        /// <summary>
+        /// The application address areas are the I, Q and M area objects. No value for the ids after them stands
+        /// elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds.
+        /// </summary>
+        AppAddrareaOmsSectionBulkDataIn = Iarea,
+
+        AppAddrareaOmsSectionBulkDataOut = Qarea,
+
+        AppAddrareaOmsSectionMemory = Marea,
+
+        SystemCoreEngineeringTask = 0x8A12_0000,
+
+        PROGRAMfplcEngineeringTask = 0x8A13_0000,
+
+        SRPlcNameAndLocationStructTypeParm = 0x8A14_0000,
+
+        PlcModuleIdPlugAndPlay = 0x0001_0030
     }
 
 }
