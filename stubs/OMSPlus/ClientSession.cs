@@ -447,6 +447,8 @@ namespace Siemens.Automation.OMSPlus.Managed
 
         /// <summary>A new object is copied under its parent; one the PLC has already takes the attributes and links
         /// it brings, and its children are downloaded the same way.</summary>
+        private const uint BlockNumberAid = 2521;
+
         private Error Download(Object obj, uint parentRid, bool subtree)
         {
             var parent = Plc.Find(parentRid);
@@ -457,6 +459,9 @@ namespace Siemens.Automation.OMSPlus.Managed
             var existing = Plc.Find(obj.Id);
             if (existing == null)
             {
+                // A block replaces the block of its class and number that an earlier load left.
+                parent.Children.RemoveAll(c => c.ClassId == obj.ClassId && obj.Attributes.TryGetValue(BlockNumberAid, out var number)
+                    && c.Attributes.TryGetValue(BlockNumberAid, out var old) && old.Number == number.Number);
                 parent.Adopt(obj.Copy(subtree));
                 return Error.Ok;
             }

@@ -7,15 +7,16 @@ using System.Text.Json;
 using AX.Integrity;
 using AX.Welrator.Cli;
 using AX.Welrator.DebugInfo.Format;
-using AX.Welrator.Loader.Download.Online;
 using AX.Welrator.Loadable;
 using AX.Welrator.Loadable.Format;
 using AX.Welrator.OMS.Commons;
 using AX.Welrator.OMS.Utils;
 using AX.Welrator.OMS.Utils.ESSourceInfo;
+using AX.Welrator.OMS.Utils.SessionHandling;
 using Google.Protobuf;
 using Siemens.Automation.OMSPlus.Managed;
 using Xunit;
+using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 namespace Load.Tests
 {
@@ -52,7 +53,7 @@ namespace Load.Tests
                     new DataBlock("TGlobalVariablesDB", 1, 43, new[] { new Realm(Area.Volatile, 2, new InitialValue[0], "DB1.bin") }),
                 },
                 new DebugSymbols("debuginfo.dat", new byte[] { 9, 9 }),
-                new ProducerAssemblyVersion("test")));
+                new ProducerAssemblyVersion("test", typeof(FactAttribute).Assembly)));
 
             var files = new Dictionary<string, byte[]>
             {
@@ -78,12 +79,42 @@ namespace Load.Tests
             return path;
         }
 
-        private static string Read(LoaderSession plc, uint rid, AttributeId aid)
+        /// <summary>
+        /// A second session on the simulated PLC, reading what a load left there.
+        /// </summary>
+        private sealed class Plc : OnlineSessionBase
         {
-            using var value = plc.GetValueRemote((RuntimeId)rid, aid);
-            var text = "";
-            value.GetValue(ref text).Check();
-            return text;
+            public Plc() : base(StartedRoot()) => Connect("127.0.0.1");
+
+            private static OmsRoot StartedRoot()
+            {
+                var root = new OmsRoot();
+                root.StartClient().Check();
+                return root;
+            }
+
+            protected override string OmsApplicationName => "Load.Tests";
+
+            public static string Text(Object obj, uint aid)
+            {
+                var text = "";
+                using var value = new Value();
+                obj.GetVariable(new Aid(aid), value).Check();
+                value.GetValue(ref text).Check();
+                return text;
+            }
+
+            /// <summary>
+            /// The program's blocks, with name (233), number (2521) and type info (4578), as 004's block explore asks for them.
+            /// </summary>
+            public Object[] Blocks()
+            {
+                Object[] blocks = null;
+                var status = -1;
+                var filter = new Filter { Operation = FilterOperation.Equals, OperationValue = new Value(new Rid((uint)ClassType.Block)) };
+                ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, new[] { filter }, new[] { 233u, 2521u, 4578u }, ref blocks, ref status).Check();
+                return blocks;
+            }
         }
 
         [Fact]
@@ -93,11 +124,23 @@ namespace Load.Tests
 
             Assert.Equal(0, Program.Main(new[] { "load", app, "--target", "127.0.0.1" }));
 
-            // A second session sees what the load left on the simulated PLC.
-            var plc = new LoaderSession();
-            plc.Connect("127.0.0.1");
-            Assert.Equal("TGlobalVariablesDB", Read(plc, 0x8A0E0001, AttributeId.Name));
-            Assert.Equal("TGlobalVariablesDB", Read(plc, 0x92000001, AttributeId.Name));
+            var plc = new Plc();
+            var blocks = plc.Blocks();
+            Assert.Equal(new[] { "TGlobalVariablesDB", "Main" }, Array.ConvertAll(blocks, b => Plc.Text(b, 233)));
+            using (var number = new Value())
+            {
+                blocks[1].GetVariable(new Aid(2521), number).Check();
+                ushort main = 0;
+                number.GetValue(ref main).Check();
+                Assert.Equal(1, main);
+            }
+            using (var typeInfoRid = new Value())
+            {
+                blocks[0].GetVariable(new Aid(4578), typeInfoRid).Check();
+                var rid = default(Rid);
+                typeInfoRid.GetValue(ref rid).Check();
+                Assert.Equal("TGlobalVariablesDB", Plc.Text(plc.Explore((RuntimeId)rid.RID), 233));
+            }
             using (var zip = ZipFile.OpenRead(app))
             using (var debugInfo = new MemoryStream())
             {

@@ -10,7 +10,6 @@ using Siemens.Automation.OMSPlus.Managed;
 using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 [assembly: InternalsVisibleTo("welrator")]
-[assembly: InternalsVisibleTo("Load.Tests")]
 
 namespace AX.Welrator.Loader.Download.Online
 {
@@ -31,8 +30,8 @@ namespace AX.Welrator.Loader.Download.Online
         public Rid GetNextTemporaryRid() => ClientSession.GetNextTemporyRID();
 
         /// <summary>
-        /// Connects, takes the token, creates and downloads the objects in one transaction, sets
-        /// the ES version, releases the token and disconnects. Returns the mappings it loaded.
+        /// Connects, takes the token, sets the ES version, creates and downloads the objects in one
+        /// transaction, releases the token and disconnects. Returns the mappings it loaded.
         /// </summary>
         public async Task<IReadOnlyList<ObjectMapping>> LoadAsync(LoadData loadData, string remoteAddress, string legitimationPassword)
         {
@@ -50,6 +49,10 @@ namespace AX.Welrator.Loader.Download.Online
 
                 try
                 {
+                    // The ES version goes to the attribute that also holds the ES source-information
+                    // container (013's ESSourceInfoAccessor), so it is set before the download
+                    // brings the container.
+                    SetESVersion_ToAX();
                     using (var transaction = StartTransaction())
                     {
                         try
@@ -68,8 +71,6 @@ namespace AX.Welrator.Loader.Download.Online
                             throw;
                         }
                     }
-
-                    SetESVersion_ToAX();
                 }
                 finally
                 {
