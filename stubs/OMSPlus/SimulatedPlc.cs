@@ -206,12 +206,12 @@ namespace PlcStandIn
         }
 
         /// <summary>The PLC as it comes out of the box: an empty program, areas of 1024 bytes, in RUN (8). Below the root:
-        /// the program, sessions, job container, CPU, configured types, core engineering task, name and location,
+        /// the program, sessions, job container, event folder, CPU, configured types, core engineering task, name and location,
         /// module identity, ES source-information container.</summary>
         private static Object FactoryTree()
         {
             var root = new Object { Id = 0x01, ClassId = 2478 };
-            foreach (var rid in new uint[] { 0x03, SessionsRid, 0x07, CpuRid, 537, 0x8A12_0000, 0x8A14_0000, 0x0001_0030, 0x8A11_E000 })
+            foreach (var rid in new uint[] { 0x03, SessionsRid, 0x07, 0x0A, CpuRid, 537, 0x8A12_0000, 0x8A14_0000, 0x0001_0030, 0x8A11_E000 })
                 root.Adopt(new Object { Id = rid, ClassId = rid == 0x8A11_E000 ? 4273u : 0u });
             foreach (var (rid, cls) in new[] { (InputsRid, 2595u), (OutputsRid, 2621u), (MarkersRid, 2602u) })
                 root.Adopt(new Object { Id = rid, ClassId = cls, Attributes = { [MemoryAid] = Object.NewValue(v => v.SetValue(new byte[1024])) } });
