@@ -9,6 +9,7 @@ namespace AX.Welrator.Cli
     [Command(Name = "welrator", Description = "Loads a program onto a PLC and shows or changes its values.")]
     [VersionOptionFromMember("--version", MemberName = nameof(Version))]
     [Subcommand(typeof(LoadCommand))]
+    [Subcommand(typeof(MonitorCommand))]
     public class Program
     {
         public static int Main(string[] args) => CommandLineApplication.Execute<Program>(args);

@@ -1,7 +1,7 @@
 // Stand-in for a PLC, which cannot be had here: how the simulated PLC (SimulatedPlc.cs) executes TIS jobs. A job is
 // an object under the job container with the attributes that the job layer (part 004) downloads: Request and Trigger
 // (bytes in the format of 004's RequestGenerator, which is decoded here), TisJobEnabledConf and NotificationCredit.
-// While a job of a session of this process is enabled and has credit, every cycle (100 ms) runs it:
+// While a job of a session of this process is enabled and has credit, every cycle (200 ms) runs it:
 // - monitor: reads each address from memory into the result;
 // - watch: acts as if its block ran and reached each watch point: counts the execution, marks each point reached in
 //   it and reads its addresses; native slots (locals) come from the block's frame, the MemoryAid bytes of the block
@@ -36,7 +36,7 @@ namespace PlcStandIn
             if (job.Parent?.Id != JobContainerRid)
                 return;
             if (aid == EnabledConfAid)
-                m_Cycle ??= new Timer(_ => Cycle(), null, 0, 100);
+                m_Cycle ??= new Timer(_ => Cycle(), null, 0, 200);
             if (aid == IncrementCreditAid)
                 job.Attributes[CreditAid] = new Value((byte)(NumberOf(job, CreditAid) + value.Number));
         }
