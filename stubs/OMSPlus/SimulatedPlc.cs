@@ -60,14 +60,14 @@ namespace PlcStandIn
         /// <summary>The PLC's TLS certificate; when set, the PLC accepts only TLS sessions that trust it.</summary>
         public byte[] Certificate { get => State.Certificate; set => State.Certificate = value; }
 
-        /// <summary>The PLC at this address, as its file holds it now.</summary>
+        /// <summary>The PLC at this address in the current PLC_STANDIN_DIR, as its file holds it now.</summary>
         public static SimulatedPlc Open(string address)
         {
             lock (s_Plcs)
             {
-                var key = address.ToLowerInvariant();
+                var key = Path.Combine(Folder, address.ToLowerInvariant());
                 if (!s_Plcs.TryGetValue(key, out var plc))
-                    s_Plcs[key] = plc = new SimulatedPlc(key);
+                    s_Plcs[key] = plc = new SimulatedPlc(address.ToLowerInvariant());
                 lock (plc)
                     plc.Refresh();
                 return plc;

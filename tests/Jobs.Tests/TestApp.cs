@@ -39,6 +39,7 @@ namespace Jobs.Tests
             c.Namespaces.Add(new DINamespace { Id = R(2), Name = "$GLOBAL", Scope = R(1) });
             c.Files.Add(new DIFile { Id = R(3), File = "src/main.st" });
             c.BasicTypes.Add(new DIBasicType { Id = R(10), Name = "INT", BitSize = 16, Scope = R(2) });
+            c.BasicTypes.Add(new DIBasicType { Id = R(12), Name = "BOOL", BitSize = 1, Scope = R(2) });
             var data = new DICompositeType { Id = R(11), Name = "DataType", BitSize = 16, Scope = R(2) };
             data.Members.Add(new DICompositeType.Types.DIMember { Name = "speed", Type = R(10), RelBitOffset = 0 });
             c.CompositeTypes.Add(data);
