@@ -7,8 +7,10 @@ namespace AX.Welrator.Cli
     /// The program's start: one command per job.
     /// </summary>
     [Command(Name = "welrator", Description = "Loads a program onto a PLC and shows or changes its values.")]
-    [Subcommand(typeof(WatchCommand))]
     [VersionOptionFromMember("--version", MemberName = nameof(Version))]
+    [Subcommand(typeof(LoadCommand))]
+    [Subcommand(typeof(MonitorCommand))]
+    [Subcommand(typeof(WatchCommand))]
     public class Program
     {
         public static int Main(string[] args) => CommandLineApplication.Execute<Program>(args);

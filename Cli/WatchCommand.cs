@@ -18,7 +18,7 @@ namespace AX.Welrator.Cli
     /// J4: shows the values of variables each time the PLC passes a code location, until x, Ctrl+C or the end of input.
     /// </summary>
     [Command("watch", Description = "Shows the values variables have each time the PLC passes a code location (given by --file and --line, or by --function), until x, Ctrl+C or the end of input.")]
-    internal class WatchCommand
+    internal class WatchCommand : PlcCommand
     {
         [Argument(0, "expressions", "The variables to watch: symbols visible at the location (locals, Data.speed) or direct addresses (%MW4:INT).")]
         [Required]
@@ -33,13 +33,6 @@ namespace AX.Welrator.Cli
         [Option("--function", "The function whose first code location is watched, instead of --file and --line.", CommandOptionType.SingleValue)]
         public string Function { get; set; }
 
-        [Option("-t|--target", "The address of the PLC.", CommandOptionType.SingleValue)]
-        [Required]
-        public string Target { get; set; }
-
-        [Option("-p|--password", "The legitimation password of the PLC.", CommandOptionType.SingleValue)]
-        public string Password { get; set; } = "";
-
         private async Task<int> OnExecuteAsync(IConsole console)
         {
             if ((Function == null) == (File == null || Line == null))
@@ -49,11 +42,10 @@ namespace AX.Welrator.Cli
             }
 
             var locationName = Function ?? $"{File}:{Line}";
-            var session = new OmsSession();
+            OmsSession session = null;
             try
             {
-                session.Connect(Target, Password);
-                session.VerifyPlcSupport();
+                session = OpenSession();
                 var debugInformation = new DebugInformationsPlcReader(session).Read();
                 var location = Function != null
                     ? debugInformation.ResolveSourceLocationForFunction(Function)
@@ -75,7 +67,7 @@ namespace AX.Welrator.Cli
                 var message = ex.Message;
                 for (var inner = ex.InnerException; inner != null; inner = inner.InnerException)
                 {
-                    message += " " + inner.Message;
+                    message += ": " + inner.Message;
                 }
 
                 ConsoleOutput.WriteWatchError(locationName, message);
@@ -83,7 +75,7 @@ namespace AX.Welrator.Cli
             }
             finally
             {
-                session.Dispose();
+                session?.Dispose();
             }
         }
 

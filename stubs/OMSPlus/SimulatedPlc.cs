@@ -10,8 +10,8 @@
 //   attribute on the CPU sets it;
 // - its protection (password, level without it) and TLS certificate.
 // Jobs (monitor, modify, watch) are objects that the job layer downloads under the job container with their
-// request attributes; the PLC's answers are attribute writes, which reach each downloaded subscription that
-// references the written object (ClientSession.OnWritten, through AttributeWritten).
+// request attributes; the PLC executes them (SimulatedPlcJobs.cs) and answers with attribute writes, which reach each
+// downloaded subscription that references the written object (ClientSession.OnWritten, through AttributeWritten).
 using System;
 using System.Collections.Generic;
 using System.Diagnostics;
@@ -25,7 +25,7 @@ using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 namespace PlcStandIn
 {
-    public sealed class SimulatedPlc
+    public sealed partial class SimulatedPlc
     {
         /// <summary>The bytes of an I, Q or M area or a data block, as an attribute of its object.</summary>
         public const uint MemoryAid = 0xA001;
@@ -60,14 +60,14 @@ namespace PlcStandIn
         /// <summary>The PLC's TLS certificate; when set, the PLC accepts only TLS sessions that trust it.</summary>
         public byte[] Certificate { get => State.Certificate; set => State.Certificate = value; }
 
-        /// <summary>The PLC at this address, as its file holds it now.</summary>
+        /// <summary>The PLC at this address in the current PLC_STANDIN_DIR, as its file holds it now.</summary>
         public static SimulatedPlc Open(string address)
         {
             lock (s_Plcs)
             {
-                var key = address.ToLowerInvariant();
+                var key = Path.Combine(Folder, address.ToLowerInvariant());
                 if (!s_Plcs.TryGetValue(key, out var plc))
-                    s_Plcs[key] = plc = new SimulatedPlc(key);
+                    s_Plcs[key] = plc = new SimulatedPlc(address.ToLowerInvariant());
                 lock (plc)
                     plc.Refresh();
                 return plc;
@@ -90,13 +90,18 @@ namespace PlcStandIn
             lock (this)
             {
                 Refresh();
-                var memory = MemoryOf(rid);
-                if (memory.Length < offset + data.Length)
-                    Array.Resize(ref memory, offset + data.Length);
-                data.CopyTo(memory, offset);
-                Find(rid).Attributes[MemoryAid] = Object.NewValue(v => v.SetValue(memory));
+                Poke(rid, offset, data);
                 Save();
             }
+        }
+
+        private void Poke(uint rid, int offset, byte[] data)
+        {
+            var memory = MemoryOf(rid);
+            if (memory.Length < offset + data.Length)
+                Array.Resize(ref memory, offset + data.Length);
+            data.CopyTo(memory, offset);
+            Find(rid).Attributes[MemoryAid] = Object.NewValue(v => v.SetValue(memory));
         }
 
         public void Save()
@@ -128,7 +133,11 @@ namespace PlcStandIn
             }
         }
 
-        internal void Written(Object node, uint aid, Value value) => AttributeWritten?.Invoke(node, aid, value);
+        internal void Written(Object node, uint aid, Value value)
+        {
+            JobWritten(node, aid, value);
+            AttributeWritten?.Invoke(node, aid, value);
+        }
 
         internal bool StartTransaction()
         {
@@ -173,6 +182,7 @@ namespace PlcStandIn
             // Sessions of runs that ended without logging out are gone.
             var sessions = Find(SessionsRid).Children;
             sessions.RemoveAll(s => s.Attributes.TryGetValue(OwnerProcessAid, out var pid) && !IsRunning(pid.Number));
+            RemoveJobsOfEndedSessions();
         }
 
         private static bool IsRunning(ulong pid)
@@ -206,12 +216,12 @@ namespace PlcStandIn
         }
 
         /// <summary>The PLC as it comes out of the box: an empty program, areas of 1024 bytes, in RUN (8). Below the root:
-        /// the program, sessions, job container, CPU, configured types, core engineering task, name and location,
+        /// the program, sessions, job container, event folder, CPU, configured types, core engineering task, name and location,
         /// module identity, ES source-information container.</summary>
         private static Object FactoryTree()
         {
             var root = new Object { Id = 0x01, ClassId = 2478 };
-            foreach (var rid in new uint[] { 0x03, SessionsRid, 0x07, CpuRid, 537, 0x8A12_0000, 0x8A14_0000, 0x0001_0030, 0x8A11_E000 })
+            foreach (var rid in new uint[] { 0x03, SessionsRid, 0x07, 0x0A, CpuRid, 537, 0x8A12_0000, 0x8A14_0000, 0x0001_0030, 0x8A11_E000 })
                 root.Adopt(new Object { Id = rid, ClassId = rid == 0x8A11_E000 ? 4273u : 0u });
             foreach (var (rid, cls) in new[] { (InputsRid, 2595u), (OutputsRid, 2621u), (MarkersRid, 2602u) })
                 root.Adopt(new Object { Id = rid, ClassId = cls, Attributes = { [MemoryAid] = Object.NewValue(v => v.SetValue(new byte[1024])) } });
