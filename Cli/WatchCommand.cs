@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.ComponentModel.DataAnnotations;
 using System.Threading.Tasks;
-using AX.Welrator.Debug;
 using AX.Welrator.Debug.Reader;
 using AX.Welrator.Monitor;
 using AX.Welrator.Monitor.Debugging;
