@@ -8,6 +8,9 @@ namespace AX.Welrator.Cli
     /// </summary>
     [Command(Name = "welrator", Description = "Loads a program onto a PLC and shows or changes its values.")]
     [VersionOptionFromMember("--version", MemberName = nameof(Version))]
+    [Subcommand(typeof(LoadCommand))]
+    [Subcommand(typeof(MonitorCommand))]
+    [Subcommand(typeof(WatchCommand))]
     [Subcommand(typeof(ModifyCommand))]
     public class Program
     {
