@@ -1,8 +1,9 @@
 using System;
 using System.ComponentModel.DataAnnotations;
-using AX.Welrator.Debug;
+using AX.Welrator.Debug.Reader;
 using AX.Welrator.Monitor;
 using AX.Welrator.Monitor.Output;
+using AX.Welrator.Monitor.PlcCommands;
 using McMaster.Extensions.CommandLineUtils;
 
 namespace AX.Welrator.Cli
@@ -11,7 +12,7 @@ namespace AX.Welrator.Cli
     /// J3: writes one value of a symbol or direct address on a PLC, once.
     /// </summary>
     [Command("modify", Description = "Writes one value on a PLC, once.")]
-    internal class ModifyCommand
+    internal class ModifyCommand : PlcCommand
     {
         private const string JobName = "Modify value";
 
@@ -23,30 +24,26 @@ namespace AX.Welrator.Cli
         [Required]
         public string Value { get; set; }
 
-        [Option("-t|--target", "The address of the PLC.", CommandOptionType.SingleValue)]
-        [Required]
-        public string Target { get; set; }
-
         private int OnExecute()
         {
-            var session = new OmsSession();
+            OmsSession session = null;
             try
             {
+                session = OpenSession();
+                var modify = new Modify(session, new DebugInformationsPlcReader(session).Read(), session.ExploreBlocks());
                 ConsoleOutput.WriteCommandStart(JobName);
-                session.Connect(Target);
-                session.VerifyPlcSupport();
-                new ModifyCommandLineLogic(session, FakeAPI.GetModify(session)).ModifySymbol(Expression, Value);
+                new ModifyCommandLineLogic(session, modify).ModifySymbol(Expression, Value);
                 ConsoleOutput.WriteCommandEnd(JobName);
                 return 0;
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                ConsoleOutput.WriteHandledCommandError(JobName, e);
+                ConsoleOutput.WriteHandledCommandError(JobName, ex);
                 return 1;
             }
             finally
             {
-                session.Dispose();
+                session?.Dispose();
             }
         }
     }

@@ -21,7 +21,8 @@ using Xunit;
 namespace Jobs.Tests
 {
     /// <summary>
-    /// The app the job tests load: data block Data (number 1) with speed : INT at byte 0, and function Main
+    /// The app the job tests load: data block Data (number 1) with speed : INT at byte 0 and name : STRING[10] at
+    /// byte 2, and function Main
     /// (number 1) in src/main.st with its local count : INT (native slot 2) and code at line 5; debug info with
     /// its hash as the monitor verifies it, integrity hashes made with 011's own functions.
     /// </summary>
@@ -40,8 +41,11 @@ namespace Jobs.Tests
             c.Files.Add(new DIFile { Id = R(3), File = "src/main.st" });
             c.BasicTypes.Add(new DIBasicType { Id = R(10), Name = "INT", BitSize = 16, Scope = R(2) });
             c.BasicTypes.Add(new DIBasicType { Id = R(12), Name = "BOOL", BitSize = 1, Scope = R(2) });
-            var data = new DICompositeType { Id = R(11), Name = "DataType", BitSize = 16, Scope = R(2) };
+            c.BasicTypes.Add(new DIBasicType { Id = R(13), Name = "CHAR", BitSize = 8, Scope = R(2) });
+            c.StringTypes.Add(new DIStringType { Id = R(14), Name = "STRING[10]", BitSize = 96, CharType = R(13), Scope = R(2) });
+            var data = new DICompositeType { Id = R(11), Name = "DataType", BitSize = 112, Scope = R(2) };
             data.Members.Add(new DICompositeType.Types.DIMember { Name = "speed", Type = R(10), RelBitOffset = 0 });
+            data.Members.Add(new DICompositeType.Types.DIMember { Name = "name", Type = R(14), RelBitOffset = 16 });
             c.CompositeTypes.Add(data);
             c.Blocks.Add(new DIBlock { Id = R(20), BlockNr = 1, BlockType = DIBlock.Types.BlockType.Db, Name = "Data", Signature = ByteString.CopyFrom(BitConverter.GetBytes(43L)) });
             c.Variables.Add(new DIVariable
@@ -73,14 +77,14 @@ namespace Jobs.Tests
             WelratorLoadableWriter.Write(loadable, new LoadableSet(new List<Block>
                 {
                     new Function("Main", 1, "Main.bin", 3, 42, new List<Callee>(), new byte[] { 1 }, new byte[] { 2 }, Signature),
-                    new DataBlock("Data", 1, 43, new[] { new Realm(Area.Volatile, 2, new InitialValue[0], "DB1.bin") }),
+                    new DataBlock("Data", 1, 43, new[] { new Realm(Area.Volatile, 14, new InitialValue[0], "DB1.bin") }),
                 },
                 new DebugSymbols("debuginfo.dat", HMACSHA256.HashData(key, debugInfo)),
                 new ProducerAssemblyVersion("test", typeof(FactAttribute).Assembly)));
 
             var files = new Dictionary<string, byte[]>
             {
-                ["loadable.json"] = loadable.ToArray(), ["Main.bin"] = new byte[] { 0x70, 0x07, 0x11 }, ["DB1.bin"] = new byte[2], ["debuginfo.dat"] = debugInfo,
+                ["loadable.json"] = loadable.ToArray(), ["Main.bin"] = new byte[] { 0x70, 0x07, 0x11 }, ["DB1.bin"] = new byte[14], ["debuginfo.dat"] = debugInfo,
             };
             var hashes = new Dictionary<string, string>();
             foreach (var (name, data) in files)

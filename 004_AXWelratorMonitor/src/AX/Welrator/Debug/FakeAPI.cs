@@ -5,7 +5,7 @@ using AX.Welrator.Monitor.PlcCommands;
 namespace AX.Welrator.Debug
 {
     /// <summary>
-    /// Static entry point that builds a monitor or a modify from an open session, reading its debug information
+    /// Static entry point that builds a monitor from an open session, reading its debug information
     /// and block list first.
     /// </summary>
     public static class FakeAPI
@@ -15,11 +15,6 @@ namespace AX.Welrator.Debug
             // Debug information is read and blocks are explored once here, so the monitor works on
             // a snapshot taken at creation time.
             return new AX.Welrator.Monitor.PlcCommands.Monitor(omsSession, new DebugInformationsPlcReader(omsSession).Read(), omsSession.ExploreBlocks());
-        }
-
-        public static IModify GetModify(IOmsSession omsSession)
-        {
-            return new Modify(omsSession, new DebugInformationsPlcReader(omsSession).Read(), omsSession.ExploreBlocks());
         }
     }
 }
