@@ -30,15 +30,23 @@ namespace Jobs.Tests
         }
 
         [Fact]
-        public void ValueOutOfRangeIsRefusedAndNothingWritten()
+        public void ValueThatDoesNotFitAndUnknownSymbolAreRefusedAndNothingWritten()
         {
             var plc = SimulatedPlc.Open("127.0.0.1");
             plc.WriteMemory(SimulatedPlc.DataBlockRid | 1, 0, new byte[] { 0x01, 0x2C });
 
-            var (exit, output) = MonitorTests.Run("Error", "modify", "Data.speed", "40000", "--target", "127.0.0.1");
+            foreach (var (expression, value, error) in new[]
+                     {
+                         ("Data.speed", "40000", "Value was either too large or too small for an Int16"),
+                         ("Data.name", "Hallo Welt!", "Value was too long for a STRING of 10 characters"),
+                         ("Data.nope", "1", "UnknownSymbol"),
+                     })
+            {
+                var (exit, output) = MonitorTests.Run("Error", "modify", expression, value, "--target", "127.0.0.1");
+                Assert.Equal((1, true), (exit, output.Contains(error)));
+            }
 
-            Assert.Equal((1, true), (exit, output.Contains("Value was either too large or too small for an Int16")));
-            Assert.Equal(new byte[] { 0x01, 0x2C }, plc.ReadMemory(SimulatedPlc.DataBlockRid | 1, 0, 2));
+            Assert.Equal(new byte[] { 0x01, 0x2C, 0, 0 }, plc.ReadMemory(SimulatedPlc.DataBlockRid | 1, 0, 4));
             Assert.Equal(0, new PlcSession("127.0.0.1").InstalledJobs());
         }
     }
