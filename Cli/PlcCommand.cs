@@ -5,7 +5,7 @@ using McMaster.Extensions.CommandLineUtils;
 namespace AX.Welrator.Cli
 {
     /// <summary>
-    /// What the commands that work on a running PLC (monitor, watch) share: its address and password, and the session
+    /// What the commands that work on a running PLC (monitor, modify, watch) share: its address and password, and the session
     /// they open on it.
     /// </summary>
     internal abstract class PlcCommand
