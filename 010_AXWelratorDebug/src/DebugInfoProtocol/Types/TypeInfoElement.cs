@@ -3,6 +3,7 @@ using DIType = AX.Welrator.DebugInfo.Format.DIType;
 using Ref = AX.Welrator.DebugInfo.Format.Ref;
 using DebugElementMap = AX.Welrator.Debug.DebugInfoProtocol.IDebugElementMap;
 using System.Collections.Generic;
+using System.Diagnostics;
 using System.Linq;
 
 namespace AX.Welrator.Debug.DebugInfoProtocol.Types
@@ -11,6 +12,7 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Types
     /// Common base for the type elements; the defaults describe a scalar with no members, no
     /// dimensions and no element type.
     /// </summary>
+    [DebuggerDisplay("Type (FullName = {FullName})")]
     internal abstract class TypeinfoElement<T> : DebugInfoElement<T>, ITypeInfoElement where T : DIType
     {
         public override IDebugInfoElement Parent => this.DebugElementMap.GetElement(Scope);
