@@ -7,7 +7,6 @@ using System.IO;
 using System.Linq;
 using System.Net;
 using System.Security;
-using System.Text.Json;
 using PlcStandIn;
 
 namespace Siemens.Automation.OMSPlus.Managed
@@ -286,12 +285,6 @@ namespace Siemens.Automation.OMSPlus.Managed
                 if (node == null)
                     return new Error(ErrorCode.FC2Moving);
                 found = node.Copy(deep);
-                if (withParent && node.Parent != null)
-                {
-                    var parent = node.Parent.Copy(false);
-                    parent.Adopt(found);
-                    found = parent;
-                }
                 return Error.Ok;
             });
             if (error.Succeeded)
@@ -300,7 +293,7 @@ namespace Siemens.Automation.OMSPlus.Managed
         }
 
         /// <summary>The objects below rid that pass every filter, with only the asked attributes. A filter compares
-        /// the attribute aid, or with aid 0 the class (a derived class passes too).</summary>
+        /// the class (a derived class passes too), the one kind of filter that the callers give (with aid 0).</summary>
         public Error Explore(Rid rid, Aid aid, bool deep, Filter[] filters, uint[] attributes, ref Object[] results, ref int requestId)
         {
             Object[] found = null;
@@ -309,7 +302,7 @@ namespace Siemens.Automation.OMSPlus.Managed
                 var node = Plc.Find(rid.RID);
                 if (node == null)
                     return new Error(ErrorCode.FC2Moving);
-                found = node.Descendants().Where(o => filters.All(f => Passes(o, aid.AID, f))).Select(o =>
+                found = node.Descendants().Where(o => filters.All(f => Passes(o, f))).Select(o =>
                 {
                     var copy = o.Copy(deep, attributes.Contains);
                     if (attributes.Contains(SimulatedPlc.ClassAid))
@@ -375,14 +368,10 @@ namespace Siemens.Automation.OMSPlus.Managed
                 return Error.Of(m_Subscriptions.RemoveAll(s => s.RID.RID == rid.RID) > 0);
         }
 
-        private static bool Passes(Object obj, uint aid, Filter filter)
+        private static bool Passes(Object obj, Filter filter)
         {
-            if (aid == 0)
-            {
-                var classRid = default(Rid);
-                return filter.OperationValue.GetValue(ref classRid).Succeeded && obj.ClassObject.IsClass(classRid.RID);
-            }
-            return obj.Attributes.TryGetValue(aid, out var value) && JsonSerializer.Serialize(value) == JsonSerializer.Serialize(filter.OperationValue);
+            var classRid = default(Rid);
+            return filter.OperationValue.GetValue(ref classRid).Succeeded && obj.ClassObject.IsClass(classRid.RID);
         }
 
         private Object SessionNode() => Plc.Find(ServerSessionRID.RID);
@@ -448,8 +437,6 @@ namespace Siemens.Automation.OMSPlus.Managed
 
         /// <summary>A new object is copied under its parent; one the PLC has already takes the attributes and links
         /// it brings, and its children are downloaded the same way.</summary>
-        private const uint BlockNumberAid = 2521;
-
         private Error Download(Object obj, uint parentRid, bool subtree)
         {
             var parent = Plc.Find(parentRid);
@@ -461,8 +448,8 @@ namespace Siemens.Automation.OMSPlus.Managed
             if (existing == null)
             {
                 // A block replaces the block of its class and number that an earlier load left.
-                parent.Children.RemoveAll(c => c.ClassId == obj.ClassId && obj.Attributes.TryGetValue(BlockNumberAid, out var number)
-                    && c.Attributes.TryGetValue(BlockNumberAid, out var old) && old.Number == number.Number);
+                parent.Children.RemoveAll(c => c.ClassId == obj.ClassId && obj.Attributes.TryGetValue(SimulatedPlc.BlockNumberAid, out var number)
+                    && c.Attributes.TryGetValue(SimulatedPlc.BlockNumberAid, out var old) && old.Number == number.Number);
                 parent.Adopt(obj.Copy(subtree));
                 return Error.Ok;
             }
