@@ -176,13 +176,12 @@ namespace Siemens.Automation.OMSPlus.Managed
         OmsSessionRoleEngineering = 1
     }
 
-    /// <summary>A higher level grants less: Maintenance is full access, NoAccess none.</summary>
+    /// <summary>A higher level grants less: Maintenance is full access.</summary>
     public enum ServiceLegitimationLevel : uint
     {
         ServiceLegitimationLevelMaintenance = 1,
         ServiceLegitimationLevelReadOnly = 2,
-        ServiceLegitimationLevelAnonymous = 3,
-        ServiceLegitimationLevelNoAccess = 4
+        ServiceLegitimationLevelAnonymous = 3
     }
 
     public enum StorageFormat

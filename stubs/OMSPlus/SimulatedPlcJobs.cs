@@ -24,7 +24,7 @@ namespace PlcStandIn
         internal const uint JobContainerRid = 0x07, ProgramRid = 0x03;
         private const uint EnabledConfAid = 2687, EnableActualAid = 2688, CreditAid = 2692, RequestAid = 2693, ResultAid = 2695;
         internal const uint BlockNumberAid = 2521;
-        private const uint IncrementCreditAid = 2711, DbTimestampAid = 7733, ExecutionsAid = 0xA007;
+        private const uint IncrementCreditAid = 2711, DbTimestampAid = 7733, ExecutionsAid = 0xA0FE;
         private const byte ModifyJob = 2, Valid = 15, SignatureWrong = 1, AccessWrong = 2, RangeWrong = 3;
         /// <summary>Block classes by the request's block type: FC, FB, DB, OB.</summary>
         private static readonly uint[] BlockClasses = { 2579, 2578, 2574, 2610 };
