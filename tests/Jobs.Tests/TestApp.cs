@@ -67,8 +67,8 @@ namespace Jobs.Tests
             return c;
         }
 
-        /// <summary>Writes the app to a temporary file and returns its path.</summary>
-        internal static string Make()
+        /// <summary>Writes the app to a temporary file and returns its path; tamper may alter a file after its hash is made.</summary>
+        internal static string Make(Func<string, byte[], byte[]> tamper = null)
         {
             var debugInfo = DebugInfo().ToByteArray();
             // The symbols' hash, made with the key the monitor's session verifies it with.
@@ -98,14 +98,14 @@ namespace Jobs.Tests
             foreach (var (name, data) in files)
             {
                 using var entry = zip.CreateEntry(name).Open();
-                entry.Write(data);
+                entry.Write(tamper?.Invoke(name, data) ?? data);
             }
             return path;
         }
     }
 
     /// <summary>
-    /// A second session on the simulated PLC: sees which TIS jobs are installed.
+    /// A second session on the simulated PLC: sees the loaded blocks and which TIS jobs are installed.
     /// </summary>
     internal sealed class PlcSession : OnlineSessionBase
     {
@@ -120,20 +120,40 @@ namespace Jobs.Tests
             return root;
         }
 
-        /// <summary>The RID of the program's block with the given name (233).</summary>
-        internal uint BlockRid(string name)
+        /// <summary>The program's blocks with name (233), number (2521) and type info (4578), as 004's block explore asks for them.</summary>
+        internal Siemens.Automation.OMSPlus.Managed.Object[] Blocks()
         {
             Siemens.Automation.OMSPlus.Managed.Object[] blocks = null;
             var status = -1;
             var filter = new Filter { Operation = FilterOperation.Equals, OperationValue = new Value(new Rid((uint)ClassType.Block)) };
-            ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, new[] { filter }, new[] { 233u }, ref blocks, ref status).Check();
+            ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, new[] { filter }, new[] { 233u, 2521u, 4578u }, ref blocks, ref status).Check();
+            return blocks;
+        }
+
+        /// <summary>The RID of the program's block with the given name.</summary>
+        internal uint BlockRid(string name)
+        {
+            var blocks = Blocks();
             Disconnect();
-            return Array.Find(blocks, block =>
-            {
-                var text = "";
-                using var value = new Value();
-                return block.GetVariable(new Aid(233), value).Succeeded && value.GetValue(ref text).Succeeded && text == name;
-            }).RID.RID;
+            return Array.Find(blocks, block => Text(block, 233) == name).RID.RID;
+        }
+
+        internal static string Text(Siemens.Automation.OMSPlus.Managed.Object obj, uint aid)
+        {
+            var text = "";
+            using var value = new Value();
+            obj.GetVariable(new Aid(aid), value).Check();
+            value.GetValue(ref text).Check();
+            return text;
+        }
+
+        internal static uint Number(Siemens.Automation.OMSPlus.Managed.Object obj, uint aid)
+        {
+            uint number = 0;
+            using var value = new Value();
+            obj.GetVariable(new Aid(aid), value).Check();
+            value.GetValue(ref number).Check();
+            return number;
         }
 
         internal int InstalledJobs()

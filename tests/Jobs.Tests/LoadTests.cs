@@ -1,0 +1,39 @@
+using System;
+using System.IO;
+using AX.Welrator.Cli;
+using AX.Welrator.OMS.Commons;
+using AX.Welrator.OMS.Utils.ESSourceInfo;
+using Google.Protobuf;
+using Xunit;
+
+namespace Jobs.Tests
+{
+    [Collection("Jobs")]
+    public class LoadTests
+    {
+        public LoadTests()
+        {
+            Environment.SetEnvironmentVariable("PLC_STANDIN_DIR", Path.Combine(Path.GetTempPath(), Path.GetRandomFileName()));
+        }
+
+        [Fact]
+        public void AppIsLoadedOntoThePlc()
+        {
+            Assert.Equal(0, Program.Main(new[] { "load", TestApp.Make(), "--target", "127.0.0.1" }));
+
+            var plc = new PlcSession("127.0.0.1");
+            var blocks = plc.Blocks();
+            Assert.Equal(new[] { ("Data", 1u), ("Main", 1u) }, Array.ConvertAll(blocks, b => (PlcSession.Text(b, 233), PlcSession.Number(b, 2521))));
+            Assert.Equal("TGlobalVariablesDB", PlcSession.Text(plc.Explore((RuntimeId)PlcSession.Number(blocks[0], 4578)), 233));
+            Assert.Equal(TestApp.DebugInfo().ToByteArray(), ESSourceInfoAccessor.GetData(new ClientSessionProxy(plc), ESSourceInfoIDs.ExtendedSymbolsID));
+        }
+
+        [Fact]
+        public void AlteredAppIsRefused()
+        {
+            var app = TestApp.Make((name, data) => name == "Main.bin" ? new byte[] { 0x70, 0x07, 0x12 } : null);
+
+            Assert.Equal(1, Program.Main(new[] { "load", app, "--target", "127.0.0.1" }));
+        }
+    }
+}
