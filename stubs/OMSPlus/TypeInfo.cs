@@ -64,15 +64,14 @@ namespace Siemens.Automation.OMSPlus.Managed
 
         public Error SetModificationTime(ulong time) => Set(ModificationTimeAid, v => v.SetValue(time));
 
+        /// <summary>Set only: the callers write it and never read it back.</summary>
         public ulong ReserveDataModified
         {
-            get => Get(ReserveDataModifiedAid);
             set => Set(ReserveDataModifiedAid, v => v.SetValue(value));
         }
 
         public uint TComSize
         {
-            get => (uint)Get(TComSizeAid);
             set => Set(TComSizeAid, v => v.SetValue(value));
         }
 
@@ -94,15 +93,6 @@ namespace Siemens.Automation.OMSPlus.Managed
         }
 
         private Error Set(uint aid, System.Func<Value, Error> set) => m_Object.SetSyncVariable(new Aid(aid), Object.NewValue(set));
-
-        private ulong Get(uint aid)
-        {
-            ulong value = 0;
-            using var found = new Value();
-            m_Object.GetVariable(new Aid(aid), found);
-            found.GetValue(ref value);
-            return value;
-        }
     }
 
     /// <summary>What every member of a type info carries; the nested member kinds add dimensions, lengths or a structure.</summary>
