@@ -486,7 +486,8 @@ namespace AX.Welrator.OMS.Commons
         SavingTime = 8153,
         // The ES source-information container (4683, as ESSourceInfoAccessor reads it).
         SRVariablesES = SecondaryContainer,
-        // No value for these stands elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds.
+        // No value for these stands elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds
+        // (it has no F-PLC task, so the last one is never found there).
         AxidDeviceInfo = 0xA001,
         PlcModuleIdPlugAndPlayProductIdNumeric = 0xA002,
         SRPlcNameAndLocationStructTypeParmPlcFullName = 0xA003,

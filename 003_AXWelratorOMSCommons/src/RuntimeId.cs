@@ -197,7 +197,8 @@ namespace AX.Welrator.OMS.Commons {
 
         /// <summary>
         /// The application address areas are the I, Q and M area objects. No value for the ids after them stands
-        /// elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds.
+        /// elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds (it has no F-PLC task, so
+        /// PROGRAMfplcEngineeringTask is never found there).
         /// </summary>
         AppAddrareaOmsSectionBulkDataIn = Iarea,
 
