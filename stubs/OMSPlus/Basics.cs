@@ -12,7 +12,6 @@ namespace Siemens.Automation.OMSPlus.Managed
         FC2Moving = -12,
         OMSPlusErrorAccessDenied = -300,
         OMSPlusErrorTLSVerificationFailed = -352,
-        OMSPlusErrorAuthenticationFailed = -517,
         OMSPlusErrorInvalidAccessLevel = -520,
         OMSPlusErrorNotReachable = 148
     }
