@@ -44,9 +44,9 @@ namespace PlcStandIn
         private DateTime m_FileTime;
         private string m_Transaction;
 
-        private SimulatedPlc(string address)
+        private SimulatedPlc(string file)
         {
-            m_File = Path.Combine(Folder, string.Concat(address.ToLowerInvariant().Select(c => char.IsLetterOrDigit(c) || c == '.' ? c : '_')) + ".json");
+            m_File = file;
         }
 
         public static string Folder => Environment.GetEnvironmentVariable("PLC_STANDIN_DIR") is { Length: > 0 } dir ? dir : Path.Combine(Path.GetTempPath(), "plc-standin");
@@ -65,9 +65,10 @@ namespace PlcStandIn
         {
             lock (s_Plcs)
             {
-                var key = Path.Combine(Folder, address.ToLowerInvariant());
-                if (!s_Plcs.TryGetValue(key, out var plc))
-                    s_Plcs[key] = plc = new SimulatedPlc(address.ToLowerInvariant());
+                // One PLC per state file; addresses that name the same file (e.g. differing in case only) share it.
+                var file = Path.Combine(Folder, string.Concat(address.ToLowerInvariant().Select(c => char.IsLetterOrDigit(c) || c == '.' ? c : '_')) + ".json");
+                if (!s_Plcs.TryGetValue(file, out var plc))
+                    s_Plcs[file] = plc = new SimulatedPlc(file);
                 lock (plc)
                     plc.Refresh();
                 return plc;
