@@ -58,7 +58,6 @@ namespace AX.Welrator.Monitor.TIS.Protocol.Generation
             internal readonly List<(int offset, int width, object data, ResultElementType description)> ResultOffsets =
                 new List<(int, int, object, ResultElementType)>();
             internal int ResultSize;
-            internal long ModifyValue;
 
             internal int Reserve(int width, object data, ResultElementType description)
             {
@@ -120,9 +119,7 @@ namespace AX.Welrator.Monitor.TIS.Protocol.Generation
             var stream = new MemoryStream();
             var position = Begin(stream, TisToken.TisRequest);
             WriteElement(stream, TisToken.JobType, jobType);
-            var esid = Begin(stream, TisToken.ESID);
-            WriteU32(stream, sessionRid);
-            End(stream, esid);
+            WriteU32Element(stream, TisToken.ESID, sessionRid);
             WriteU32Element(stream, TisToken.FrameBytes, (uint)resultSize);
             stream.Write(body);
             End(stream, position);
