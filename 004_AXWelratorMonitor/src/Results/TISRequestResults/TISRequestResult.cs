@@ -17,10 +17,6 @@ namespace AX.Welrator.Monitor.Results.TISRequestResults
 
         public TISRequestData RequestData { get; }
 
-        byte[] ITISRequestResult.RawResultData => RawResultData;
-
-        TISRequestData ITISRequestResult.RequestData => RequestData;
-
         string ITISRequestResult.CheckAborted()
         {
             var abort = RawResultData[RequestData.GetOffset(ResultElementType.ABORT)];
