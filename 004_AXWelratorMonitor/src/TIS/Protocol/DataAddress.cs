@@ -73,7 +73,7 @@ namespace AX.Welrator.Monitor.TIS.Protocol
 
         public override string ToString()
         {
-            // Example: area Marker, width 2, offset 10 prints as "%Marker:2 10".
+            // Example: area Memory, width 2, offset 10 prints as "%Memory:2 10".
             return $"%{DataArea}:{Width} {Offset}";
         }
     }

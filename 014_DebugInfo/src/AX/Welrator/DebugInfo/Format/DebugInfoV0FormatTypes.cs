@@ -206,7 +206,7 @@ namespace AX.Welrator.DebugInfo.Format {
         output.WriteRawTag(42);
         output.WriteMessage(Location);
       }
-      // Default values such as an empty Name or DiflagZero are skipped on write. A reader
+      // Default values such as an empty Name or DIFlag.None are skipped on write. A reader
       // therefore cannot tell an unset field from one set to its default.
       if (Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         output.WriteRawTag(48);
@@ -266,7 +266,7 @@ namespace AX.Welrator.DebugInfo.Format {
         Id.MergeFrom(other.Id);
       }
       // Scalars are copied only when non-default, so a merge can never reset Name to empty or Flag
-      // to DiflagZero. Sub-messages are merged field by field instead of being replaced.
+      // to DIFlag.None. Sub-messages are merged field by field instead of being replaced.
       if (other.Name.Length != 0) {
         Name = other.Name;
       }
@@ -712,7 +712,7 @@ namespace AX.Welrator.DebugInfo.Format {
         }
         Scope.MergeFrom(other.Scope);
       }
-      // A DiflagZero in other counts as unset here and leaves this Flag unchanged.
+      // A DIFlag.None in other counts as unset here and leaves this Flag unchanged.
       if (other.Flag != global::AX.Welrator.DebugInfo.Format.DIFlag.None) {
         Flag = other.Flag;
       }
