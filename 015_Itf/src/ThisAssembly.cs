@@ -30,13 +30,13 @@ internal static class ThisAssembly
     /// <summary>
     /// The name of the assembly.
     /// </summary>
-    internal const string AssemblyName = "AX.ST.Compiler.BackendPlugin.Itf";
+    internal const string AssemblyName = "EVRARO.ST.Compiler.BackendPlugin.Itf";
     /// <summary>
     /// The title of the assembly.
     /// </summary>
-    internal const string AssemblyTitle = "AX.ST.Compiler.BackendPlugin.Itf";
+    internal const string AssemblyTitle = "EVRARO.ST.Compiler.BackendPlugin.Itf";
     /// <summary>
     /// The root namespace of the project.
     /// </summary>
-    internal const string RootNamespace = "AX.ST.Compiler.BackendPlugin.Itf";
+    internal const string RootNamespace = "EVRARO.ST.Compiler.BackendPlugin.Itf";
 }
