@@ -119,8 +119,8 @@ namespace AX.Welrator.Monitor.PlcCommands
             var timestamp = ConvertSignatureToTimestamp(codeSignature);
 
             var request = new WatchRequest(watchPoints, blockType, blockNumber, timestamp);
-            // A watch point list where every variable failed to map ends up empty here and aborts
-            // the install.
+            // A watch point list where every variable failed to map ends up without any address here
+            // and aborts the install.
             if (request.WatchPoints.All(point => !point.MonitorDataAddresses.Any()))
             {
                 throw new MonitorException("The request must contain at least one value for watching");
