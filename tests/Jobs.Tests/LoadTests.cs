@@ -1,6 +1,8 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using AX.Welrator.Cli;
+using AX.Welrator.Loadable.Format;
 using AX.Welrator.OMS.Commons;
 using AX.Welrator.OMS.Utils.ESSourceInfo;
 using Google.Protobuf;
@@ -34,6 +36,16 @@ namespace Jobs.Tests
             var app = TestApp.Make((name, data) => name == "Main.bin" ? new byte[] { 0x70, 0x07, 0x12 } : null);
 
             Assert.Equal(1, Program.Main(new[] { "load", app, "--target", "127.0.0.1" }));
+        }
+
+        [Fact]
+        public void OrganizationBlockWithUnsignedTaskIsRefused()
+        {
+            var cycle = new OrganizationBlock("Cycle", 1, "Main.bin", 3, 44, new List<Callee>(), new byte[] { 1 }, new byte[] { 2 }, new byte[8],
+                new OrganizationBlockConfiguration("ProgramCycle", new[] { "s7:task-v0:BlockClassRid=1,EventClassRid=2" }, new ConfigurationParameter[0]));
+
+            Assert.Equal(1, Program.Main(new[] { "load", TestApp.Make(null, cycle), "--target", "127.0.0.1" }));
+            Assert.Empty(new PlcSession("127.0.0.1").Blocks());
         }
     }
 }

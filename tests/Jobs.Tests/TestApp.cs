@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.IO;
 using System.IO.Compression;
+using System.Linq;
 using System.Reflection;
 using System.Security.Cryptography;
 using System.Text;
@@ -67,8 +68,11 @@ namespace Jobs.Tests
             return c;
         }
 
-        /// <summary>Writes the app to a temporary file and returns its path; tamper may alter a file after its hash is made.</summary>
-        internal static string Make(Func<string, byte[], byte[]> tamper = null)
+        /// <summary>
+        /// Writes the app to a temporary file and returns its path; tamper may alter a file after its hash is made, and
+        /// extra blocks are loaded beside Main and Data.
+        /// </summary>
+        internal static string Make(Func<string, byte[], byte[]> tamper = null, params Block[] extra)
         {
             var debugInfo = DebugInfo().ToByteArray();
             // The symbols' hash, made with the key the monitor's session verifies it with.
@@ -78,7 +82,7 @@ namespace Jobs.Tests
                 {
                     new Function("Main", 1, "Main.bin", 3, 42, new List<Callee>(), new byte[] { 1 }, new byte[] { 2 }, Signature),
                     new DataBlock("Data", 1, 43, new[] { new Realm(Area.Volatile, 14, new InitialValue[0], "DB1.bin") }),
-                },
+                }.Concat(extra).ToList(),
                 new DebugSymbols("debuginfo.dat", HMACSHA256.HashData(key, debugInfo)),
                 new ProducerAssemblyVersion("test", typeof(FactAttribute).Assembly)));
 
