@@ -11,7 +11,7 @@ using AllowedValuesAttribute = McMaster.Extensions.CommandLineUtils.AllowedValue
 namespace AX.Welrator.Cli
 {
     /// <summary>
-    /// J2: shows the live values of access expressions on a PLC until x, Ctrl+C or the end of input.
+    /// Shows the live values of access expressions on a PLC until x, Ctrl+C or the end of input.
     /// </summary>
     [Command("monitor", Description = "Shows the live values of variables on a PLC until x, Ctrl+C or the end of input.")]
     internal class MonitorCommand : PlcCommand
@@ -26,7 +26,7 @@ namespace AX.Welrator.Cli
 
         private int OnExecute()
         {
-            var writer = ConsoleOutput.Writer;
+            var (writer, formatter) = (ConsoleOutput.Writer, ConsoleOutput.Formatter);
             ConsoleOutput.Formatter = OutputFormatterFactory.GetFormatter(Format == "json" ? OutputFormats.Json : OutputFormats.HumanReadable);
             // Human output is redrawn in place on a console.
             using var section = Format == "human" && !Console.IsOutputRedirected ? new ConsoleOverrideSection() : null;
@@ -50,7 +50,7 @@ namespace AX.Welrator.Cli
             finally
             {
                 session?.Dispose();
-                ConsoleOutput.Writer = writer;
+                (ConsoleOutput.Writer, ConsoleOutput.Formatter) = (writer, formatter);
             }
         }
     }

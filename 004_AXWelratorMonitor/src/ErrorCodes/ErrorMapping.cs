@@ -12,11 +12,8 @@ namespace AX.Welrator.Monitor.ErrorCodes
             new Dictionary<ValidityFlags, ErrorCode>
             {
                 [ValidityFlags.Invalid] = ErrorCode.NoValue,
-                [ValidityFlags.Value] = ErrorCode.NoValue,
                 [ValidityFlags.Signature] = ErrorCode.AddressSignatureMismatch,
                 [ValidityFlags.Access] = ErrorCode.AddressBlockOrAreaNotExisting,
-                [ValidityFlags.NotForcable] = ErrorCode.AddressBlockOrAreaNotExisting,
-                [ValidityFlags.ReadOnly] = ErrorCode.AddressBlockOrAreaNotExisting,
                 [ValidityFlags.Range] = ErrorCode.AddressBlockOrAreaTooShort,
                 [ValidityFlags.NoModule] = ErrorCode.AddressOverlapsModuleBoundary,
                 [ValidityFlags.Timeout] = ErrorCode.AddressAccessTimeout,
@@ -27,7 +24,8 @@ namespace AX.Welrator.Monitor.ErrorCodes
 
         internal static ErrorCode ValidityToErrorCode(ValidityFlags validity)
         {
-            // Every flag but Valid is mapped; a value outside the enum throws KeyNotFoundException.
+            // Only single listed flags are mapped. Any other value, including a combination of
+            // flags, throws KeyNotFoundException.
             return validityToErrorCode[validity];
         }
     }

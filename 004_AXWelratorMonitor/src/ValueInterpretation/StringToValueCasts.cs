@@ -1,7 +1,6 @@
 using System;
 using System.Globalization;
 using System.Runtime.InteropServices;
-using System.Text;
 
 namespace AX.Welrator.Monitor.ValueInterpretation
 {
@@ -102,26 +101,6 @@ namespace AX.Welrator.Monitor.ValueInterpretation
 			}
 			return ConvertFromString<double>(valueString, x => double.Parse(x, CultureInfo.InvariantCulture));
 		}
-
-		/// <summary>
-		/// The bytes of a STRING as wide as its type: the maximum length in byte 0, the actual length in byte 1 and
-		/// one Latin-1 byte per character from byte 2, the rest zero. Text that is longer than the maximum or holds
-		/// a character outside Latin-1 does not fit.
-		/// </summary>
-		internal static byte[] ConvertStringString(string valueString, int byteWidth)
-		{
-			var bytes = new byte[byteWidth];
-			bytes[0] = (byte)(byteWidth - 2);
-			if (valueString.Length > bytes[0])
-			{
-				throw new OverflowException($"Value was too long for a STRING of {bytes[0]} characters.");
-			}
-
-			bytes[1] = (byte)Latin1.GetBytes(valueString, 0, valueString.Length, bytes, 2);
-			return bytes;
-		}
-
-		private static readonly Encoding Latin1 = Encoding.GetEncoding("latin1", EncoderFallback.ExceptionFallback, DecoderFallback.ExceptionFallback);
 
 		private static long ConvertFromString<TValueType>(string valueString,
 			Func<string, TValueType> stringValueParser) where TValueType : struct

@@ -5,9 +5,7 @@ using AX.Welrator.Monitor.ErrorCodes;
 using AX.Welrator.Monitor.Mapping;
 using AX.Welrator.Monitor.OMSImplementation.PlcExplore;
 using AX.Welrator.Monitor.TIS.Protocol;
-using AX.Welrator.Monitor.ValueInterpretation;
 using AX.Welrator.Monitor.ValueInterpretation.Interpreters;
-using AX.Welrator.OMS.Commons.Endianess;
 using AX.Welrator.Debug;
 using AX.Welrator.Debug.Addresses;
 using AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses;
@@ -52,9 +50,8 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
             // The type is checked before parsing the value, so the value is always read with a
             // supported interpreter.
             CheckSupportedType();
-            SymbolMapping = SingleSymbolInfo.TypeInfo.IsStringType
-                ? GetStringDataAddresses(StringToValueCasts.ConvertStringString(symbolValue, (int)SingleSymbolInfo.TypeInfo.BitWidth / 8))
-                : GetDataAddresses(SymbolValue = TypeInterpreters.GetTypeInterpreter(SingleSymbolInfo.TypeInfo.Name).StringToValue(symbolValue));
+            SymbolValue = TypeInterpreters.GetTypeInterpreter(SingleSymbolInfo.TypeInfo.Name).StringToValue(symbolValue);
+            SymbolMapping = GetDataAddresses();
             if (!SymbolMapping.Any())
             {
                 throw new MonitorException($"Symbol: \"{symbolName}\" -> { ErrorCode.UnknownSymbol}");
@@ -63,45 +60,27 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
 
         private void CheckSupportedType()
         {
-            // Values are held in a long, so only basic types up to 64 bits can be written as one value; a STRING
-            // is written as its bytes, in pieces of up to 64 bits.
-            var typeInfo = SingleSymbolInfo.TypeInfo;
-            var isSupported = typeInfo.IsBasicType && TypeInterpreters.CheckSupported(typeInfo.Name) && typeInfo.BitWidth <= 64
-                              || typeInfo.IsStringType && !typeInfo.IsWStringType && typeInfo.BitWidth >= 16;
+            // Values are held in a long, so only basic types up to 64 bits can be written.
+            var isSupported = SingleSymbolInfo.TypeInfo.IsBasicType && TypeInterpreters.CheckSupported(SingleSymbolInfo.TypeInfo.Name) && SingleSymbolInfo.TypeInfo.BitWidth <= 64;
             if (!isSupported)
             {
                 throw new MonitorException($"Symbol \"{SingleSymbolInfo.TypeInfo.Name}\" - Type not supported.");
             }
         }
 
-        private List<(ISymbolInfo symbolInfo, ModifyDataAddress monitorDataAddress)> GetDataAddresses(long value)
+        private List<(ISymbolInfo symbolInfo, ModifyDataAddress monitorDataAddress)> GetDataAddresses()
         {
             var symbolsMapping = new List<(ISymbolInfo, ModifyDataAddress)>();
 
-            var dataAddress = UserAddressToModifyDataAddress(SingleSymbolInfo, value, 0, SingleSymbolInfo.TypeInfo.BitWidth);
+            var dataAddress = UserAddressToModifyDataAddress(SingleSymbolInfo, SymbolValue);
             symbolsMapping.Add((SingleSymbolInfo, dataAddress));
 
             return symbolsMapping;
         }
 
-        /// <summary>
-        /// One address per eight bytes of the string, each with the big-endian value of its bytes.
-        /// </summary>
-        private List<(ISymbolInfo symbolInfo, ModifyDataAddress monitorDataAddress)> GetStringDataAddresses(byte[] bytes)
+        private ModifyDataAddress UserAddressToModifyDataAddress(ISymbolInfo symbolInfo, long value)
         {
-            var symbolsMapping = new List<(ISymbolInfo, ModifyDataAddress)>();
-            for (var start = 0; start < bytes.Length; start += 8)
-            {
-                var width = Math.Min(8, bytes.Length - start);
-                var value = ByteOrder.ReadWithWidth(width, bytes.AsSpan(start), IntegerEndianess.Big, false);
-                symbolsMapping.Add((SingleSymbolInfo, UserAddressToModifyDataAddress(SingleSymbolInfo, value, start, (uint)width * 8)));
-            }
-
-            return symbolsMapping;
-        }
-
-        private ModifyDataAddress UserAddressToModifyDataAddress(ISymbolInfo symbolInfo, long value, int byteOffset, uint bitWidth)
-        {
+            var bitWidth = symbolInfo.TypeInfo.BitWidth;
             switch (symbolInfo.Address)
             {
                 case IDirectArea direct:
@@ -115,7 +94,7 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
 
                         // Offsets are in bits and must be byte-aligned for byte-wide types; for
                         // example, bit offset 16 becomes byte 2.
-                        return new ModifyDataAddress(checked(new DataAddressArea(direct.Area, (int)offset / 8 + byteOffset, (int)bitWidth)), value);
+                        return new ModifyDataAddress(checked(new DataAddressArea(direct.Area, (int)offset / 8, (int)bitWidth)), value);
                     }
 
                     if (bitWidth == 1)
@@ -135,7 +114,7 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
                     var dbInfoBlock = PlcBlockInfos.GetBlockInfo(directDB5.DB.Name, directDB5.DB.Signature);
                     var blockNumber = checked((int)dbInfoBlock.BlockNumber);
                     var area = directDB5.Area;
-                    var offsetInBytes = checked((int)(directDB5.Offset / 8) + byteOffset);
+                    var offsetInBytes = checked((int)(directDB5.Offset / 8));
                     var widthInBits = checked((int)bitWidth);
                     var signatureTime = directDB5.DB.Signature != null ? BitConverter.ToInt64(directDB5.DB.Signature) : (long?)null;
 
