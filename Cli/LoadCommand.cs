@@ -11,7 +11,7 @@ using McMaster.Extensions.CommandLineUtils;
 namespace AX.Welrator.Cli
 {
     /// <summary>
-    /// J1: reads an app or a loadable folder, turns it into OMS objects and downloads them to a PLC.
+    /// Reads an app or a loadable folder, turns it into OMS objects and downloads them to a PLC.
     /// </summary>
     [Command("load", Description = "Loads a built app (.app file) or a loadable folder onto a PLC.")]
     internal class LoadCommand
@@ -29,12 +29,6 @@ namespace AX.Welrator.Cli
 
         private async Task<int> OnExecuteAsync(IConsole console)
         {
-            if (!File.Exists(Input) && !Directory.Exists(Input))
-            {
-                console.Error.WriteLine($"Cannot load '{Input}': no such file or folder.");
-                return 1;
-            }
-
             ILoadableReader reader = null;
             try
             {

@@ -7,7 +7,6 @@ namespace AX.Welrator.Cli
     /// The program's start: one command per job.
     /// </summary>
     [Command(Name = "welrator", Description = "Loads a program onto a PLC and shows or changes its values.")]
-    [VersionOptionFromMember("--version", MemberName = nameof(Version))]
     [Subcommand(typeof(LoadCommand))]
     [Subcommand(typeof(MonitorCommand))]
     [Subcommand(typeof(WatchCommand))]

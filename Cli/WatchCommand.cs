@@ -14,7 +14,7 @@ using McMaster.Extensions.CommandLineUtils;
 namespace AX.Welrator.Cli
 {
     /// <summary>
-    /// J4: shows the values of variables each time the PLC passes a code location, until x, Ctrl+C or the end of input.
+    /// Shows the values of variables each time the PLC passes a code location, until x, Ctrl+C or the end of input.
     /// </summary>
     [Command("watch", Description = "Shows the values variables have each time the PLC passes a code location (given by --file and --line, or by --function), until x, Ctrl+C or the end of input.")]
     internal class WatchCommand : PlcCommand

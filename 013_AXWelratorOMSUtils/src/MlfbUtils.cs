@@ -1,8 +1,8 @@
 namespace AX.Welrator.OMS.Utils
 {
     /// <summary>
-    /// Reads the PLC family from its order number (MLFB), e.g. "NNNN SXX-XYZZZ-ZZZZ": the series digit S is 2 for
-    /// an S7-1200 and 5 for an S7-1500, where Y is F or T for an S7-1500F or S7-1500T.
+    /// Reads the PLC family from its order number (MLFB): the character at index 5 (2 or 5) gives the series, and
+    /// for series 5 the character at index 10 (F or T) gives the D variant.
     /// </summary>
     internal static class MlfbUtils
     {

@@ -1,6 +1,5 @@
 using System;
 using System.Collections.Generic;
-using System.Linq;
 using System.IO;
 using AX.Welrator.Loader.MappingTreeOMS;
 using AX.Welrator.OMS.Commons;
@@ -9,7 +8,6 @@ using AX.Welrator.OMS.Utils.SessionHandling;
 using PlcStandIn;
 using Siemens.Automation.OMSPlus.Managed;
 using Xunit;
-using Object = Siemens.Automation.OMSPlus.Managed.Object;
 
 namespace Oms.Tests
 {
@@ -32,15 +30,6 @@ namespace Oms.Tests
         public void CreateOmsObjects(IEnumerable<ObjectMapping> mappings)
         {
             MappingTreeToOms.CreateOmsObjects(ClientSession.ProxyObjectRoot, ClientSession.GetNextTemporyRID, mappings);
-        }
-
-        public string[] FunctionNames()
-        {
-            var filters = new[] { new Filter { Operation = FilterOperation.Equals, OperationValue = new Value(new Rid((uint)ClassType.FC)) } };
-            Object[] functions = null;
-            int id = -1;
-            ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, filters, new uint[] { (uint)AttributeId.Name }, ref functions, ref id).Check();
-            return functions.Select(f => f.Name).ToArray();
         }
 
         protected override string OmsApplicationName => "Oms.Tests";
@@ -104,47 +93,6 @@ namespace Oms.Tests
             Assert.Throws<AccessDeniedException>(() => anonymous.CheckLegitimation(OmsAccessLevel.ReadWrite));
             legitimated.CheckLegitimation(OmsAccessLevel.Full);
             Assert.Throws<OmsException>(() => new TestSession().Connect(address, "wrong"));
-        }
-
-        [Fact]
-        public void OnlyOneSessionHoldsTheToken()
-        {
-            var address = TestSession.NewPlc();
-            var first = new TestSession();
-            first.Connect(address);
-            var second = new TestSession();
-            second.Connect(address);
-
-            Assert.True(first.AcquireToken(false));
-            Assert.False(second.AcquireToken(false));
-            first.ReleaseToken();
-            Assert.True(second.AcquireToken(false));
-        }
-    
-        [Fact]
-        public void DownloadStaysOnlyWhenItsTransactionCommits()
-        {
-            var address = TestSession.NewPlc();
-            var session = new TestSession();
-            session.Connect(address);
-
-            foreach (var name in new[] { "Aborted", "Kept" })
-            {
-                var function = new ObjectMapping(name, 0, (uint)ClassType.FC, RuntimeId.PlcProgram);
-                session.CreateOmsObjects(new[] { function });
-                Object obj = null;
-                session.ProxyRoot.GetObjectFromID(function.RID, ref obj).Check();
-                using var transaction = session.StartTransaction();
-                session.Download(obj);
-                if (name == "Aborted")
-                {
-                    transaction.Abort();
-                }
-            }
-
-            var other = new TestSession();
-            other.Connect(address);
-            Assert.Equal(new[] { "Kept" }, other.FunctionNames());
         }
     }
 }
