@@ -34,13 +34,18 @@ namespace AX.Welrator.Monitor.Results.Helpers
             int elementCount = GetArrayElementCount();
             // The stride may be larger than one element when elements are padded; e.g. 24 bytes
             // for 4 elements of 4 bytes gives stride 6, reading bytes 0..4, 6..10, 12..16, 18..22.
-            // A data length not divisible by the element count leaves a trailing shorter step.
+            // A data length not divisible by the element count leaves trailing bytes that are ignored.
             int stride = typeResultData.Length / elementCount;
-            for (int i = 0; i < typeResultData.Length; i += stride)
+            if (stride < sizeOfOneArrayElement)
             {
+                throw new MonitorException("Array data too short for its elements!");
+            }
+            for (int flat = 0; flat < elementCount; ++flat)
+            {
+                int i = flat * stride;
                 var pplElementRaw = typeResultData[i..(i + sizeOfOneArrayElement)];
-                // i / stride turns the byte offset back into the flat element number.
-                var indices = CalculateIndicesFromFlat(i / stride);
+                // flat is the element number; i is its byte offset.
+                var indices = CalculateIndicesFromFlat(flat);
                 var elementName = GetStringFromIndices(indices);
                 results.Add(new TypeResult(elementName, arrayElementType, pplElementRaw, integerEndianess));
             }
