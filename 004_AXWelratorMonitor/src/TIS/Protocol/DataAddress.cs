@@ -181,11 +181,13 @@ namespace AX.Welrator.Monitor.TIS.Protocol
                 return true;
             }
 
-            // Range and Signature are not compared, so addresses differing only in those count as
+            // Signature is not compared, so addresses differing only in it count as
             // equal.
-            return other.Offset.Equals(Offset)
+            return other.GetType() == GetType()
+                   && other.Offset.Equals(Offset)
                    && other.Width.Equals(Width)
-                   && other.BlockNumber.Equals(BlockNumber);
+                   && other.BlockNumber.Equals(BlockNumber)
+                   && other.Range.Equals(Range);
         }
 
         public override bool Equals(DataAddress other)
