@@ -47,11 +47,11 @@ namespace Flock.Linux
 
         /// <summary>
         /// Releases only the range lock; the stream stays open and is handed on through Stream.
-        /// Calling this twice dereferences a null lock.
+        /// Calling this again has no effect.
         /// </summary>
         public void Unlock()
         {
-            lrl.Dispose();
+            lrl?.Dispose();
             lrl = null;
         }
 
@@ -99,8 +99,8 @@ namespace Flock.Linux
     }
 
     /// <summary>
-    /// Takes a blocking write lock on a byte range at construction and releases it on dispose or
-    /// finalization.
+    /// Takes a blocking write lock on a byte range at construction and releases it on dispose;
+    /// otherwise the lock ends when the file is closed.
     /// </summary>
     public class LinuxRangeLock : IDisposable
     {
@@ -135,8 +135,8 @@ namespace Flock.Linux
         }
 
         /// <summary>
-        /// The finalizer still releases the lock, so a leaked instance unlocks when it is
-        /// collected.
+        /// The finalizer does not call fcntl, as the descriptor may already be closed; a leaked
+        /// instance's lock ends when its file is closed.
         /// </summary>
         ~LinuxRangeLock()
         {
@@ -154,7 +154,7 @@ namespace Flock.Linux
         {
             if (!disposedValue)
             {
-                ReleaseLock();
+                if (disposing) ReleaseLock();
                 disposedValue = true;
             }
         }
