@@ -49,9 +49,9 @@ namespace AX.Welrator.GenericTaskHandling
                 .Parameters
                 .SelectMany(x => x.Item2.Select(y => $"{x.Item1}{y}")));
 
-            // List.Sort on strings uses culture-sensitive comparison, so the signer must sort the
-            // same way.
-            contents.Sort();
+            // Sorted with the invariant culture so the order does not depend on the machine's
+            // culture; the signer must sort the same way.
+            contents.Sort(StringComparer.InvariantCulture);
 
             return contents.Aggregate((x, y) => x + y);
         }
