@@ -78,11 +78,11 @@ namespace AX.Welrator.Debug.DebugInfoProtocol
             //  -> <filename>.hash which contains hash-string in first line
             foreach (var hashfile in directory.EnumerateFiles("*.hash"))
             {
-                // A file such as debuginfo.dat.hash gives the key debuginfo.dat; the whole file
-                // text, not just one line, becomes the hash.
+                // A file such as debuginfo.dat.hash gives the key debuginfo.dat; the first line
+                // of the file text becomes the hash.
                 integrityHashes.Add(
                     hashfile.Name.Substring(0, hashfile.Name.Length - 5), //chop ".hash" extension
-                    File.ReadAllText(hashfile.FullName, System.Text.Encoding.ASCII)
+                    File.ReadLines(hashfile.FullName, System.Text.Encoding.ASCII).FirstOrDefault() ?? string.Empty
                     );
             }
 
