@@ -101,12 +101,8 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
                     throw new FormatException($"digit '{valueSpan[charPos]}' out of range");
                 if (digit >= 0)
                 {
-                    result *= radix;
-                    result += digit;
-                    // HINT: In case of "-9223372036854775809", we do not get an overflow exception; we have to look
-                    // at the sign after the whole number is parsed.
-                    if (result < 0)
-                        throw new OverflowException(value);
+                    result = checked(result * radix);
+                    result = checked(result + digit);
                 }
             }
 
