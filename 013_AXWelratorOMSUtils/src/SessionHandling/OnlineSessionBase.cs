@@ -179,7 +179,13 @@ namespace AX.Welrator.OMS.Utils.SessionHandling
                     {
                         password.AppendChar(c);
                     }
-                    OmsExtensions.Check(clientSession.Legitimate(password));
+                    var legitimationError = clientSession.Legitimate(password);
+                    if (legitimationError.Failed)
+                    {
+                        clientSession.Logout();
+                        OmsExtensions.Check(m_ClientSessionContainer.DestroySession(ref clientSession));
+                    }
+                    OmsExtensions.Check(legitimationError);
                 }
             }
 
@@ -292,8 +298,9 @@ namespace AX.Welrator.OMS.Utils.SessionHandling
             {
                 var clientSession = m_ClientSession;
                 m_ClientSession = null;
-                OmsExtensions.Check(clientSession.Logout());
+                var logoutError = clientSession.Logout();
                 OmsExtensions.Check(m_ClientSessionContainer.DestroySession(ref clientSession));
+                OmsExtensions.Check(logoutError);
             }
 
             OnDisconnect();
