@@ -102,13 +102,14 @@ public class LLVMDwarfFormatter
                     members.Add(prop.Name + ": \"" + byteString.ToBase64() + "\"");
                     break;
                 // Repeated fields are checked after IMessage and ByteString, so only real lists
-                // reach this branch, and each entry is written through Serialize.
+                // reach this branch; message entries are written through Serialize, plain values
+                // quoted.
                 case IList list:
                 {
                     var idMembers = new List<string>();
                     foreach (var entry in list)
                     {
-                        var (_, serialized) = Serialize(entry);
+                        var serialized = entry is IMessage ? Serialize(entry).Item2 : $"\"{entry}\"";
                         idMembers.Add(serialized);
                     }
 
