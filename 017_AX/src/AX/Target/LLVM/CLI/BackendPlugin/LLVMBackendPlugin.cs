@@ -88,7 +88,7 @@ namespace AX.Target.LLVM.CLI.BackendPlugin
 				"-O | --Optimize",
 				"Enables selected optimizations for target code generation. If omitted, no optimizations are performed." +
 				$"{Environment.NewLine}This option can be used as a flag, in which case '{Optimizations.Basic}' optimizations are used.{Environment.NewLine}You can also specify the value explicitly with -O=value.",
-				CommandOptionType.NoValue);
+				CommandOptionType.SingleOrNoValue);
 		}
 
 		private static void RegisterDeveloperOptions(CommandLineApplication app)
