@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.IO.Compression;
 using AX.Welrator.Cli;
 using AX.Welrator.Loadable.Format;
 using AX.Welrator.OMS.Commons;
@@ -28,6 +29,17 @@ namespace Jobs.Tests
             Assert.Equal(new[] { ("Data", 1u), ("Main", 1u) }, Array.ConvertAll(blocks, b => (PlcSession.Text(b, 233), PlcSession.Number(b, 2521))));
             Assert.Equal("TGlobalVariablesDB", PlcSession.Text(plc.Explore((RuntimeId)PlcSession.Number(blocks[0], 4578)), 233));
             Assert.Equal(TestApp.DebugInfo().ToByteArray(), ESSourceInfoAccessor.GetData(new ClientSessionProxy(plc), ESSourceInfoIDs.ExtendedSymbolsID));
+        }
+
+        [Fact]
+        public void AppWithoutDebugInfoIsLoaded()
+        {
+            var app = TestApp.Make();
+            using (var zip = ZipFile.Open(app, ZipArchiveMode.Update))
+                zip.GetEntry("debuginfo.dat").Delete();
+
+            Assert.Equal(0, Program.Main(new[] { "load", app, "--target", "127.0.0.1" }));
+            Assert.Equal(2, new PlcSession("127.0.0.1").Blocks().Length);
         }
 
         [Fact]

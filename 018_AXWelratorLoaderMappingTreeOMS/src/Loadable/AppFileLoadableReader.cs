@@ -31,8 +31,14 @@ namespace AX.Welrator.Loader.MappingTreeOMS.Loadable
         LoadableSet = WelratorLoadableReader.Read<LoadableSet>(loadableStream);
         // Debug info is read fully into memory; the HMAC from the loadable is paired with it as
         // the hash.
-        byte[] debugSymbols = _app.TryGetDebugInfo().ReadToEnd();
-        ExtendedDebugSet = new DebugSet(debugSymbols, LoadableSet.ExtendedDebugSymbols.HMac.ToArray());
+        using (Stream debugStream = _app.TryGetDebugInfo())
+        {
+          if (debugStream != null)
+          {
+            byte[] debugSymbols = debugStream.ReadToEnd();
+            ExtendedDebugSet = new DebugSet(debugSymbols, LoadableSet.ExtendedDebugSymbols.HMac.ToArray());
+          }
+        }
       }
     }
 
