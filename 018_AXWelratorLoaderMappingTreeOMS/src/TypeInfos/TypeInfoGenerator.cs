@@ -125,16 +125,23 @@ namespace AX.Welrator.Loader.MappingTreeOMS.TypeInfos
             var typesWalkedSoFar = typeMapping;
             foreach (var memberName in memberNames)
             {
-                // After a non-structured member the walked type is null, so any further path
-                // segment makes the lookup fail.
-                var memberData = typesWalkedSoFar?.GetMemberFor(memberName);
-                if (memberData == null)
+                try
+                {
+                    // After a non-structured member the walked type is null, so any further path
+                    // segment makes the lookup fail.
+                    var memberData = typesWalkedSoFar?.GetMemberFor(memberName);
+                    if (memberData == null)
+                        return false;
+                    lidPath.Add(memberData.LID);
+                    // Records the type that owns the current member, so the final value is the type
+                    // holding the last member.
+                    actualTypeRid = typesWalkedSoFar!.RID;
+                    m_Mappings.TryGetValue(memberData.StructTypeName ?? string.Empty, out typesWalkedSoFar);
+                }
+                catch (KeyNotFoundException)
+                {
                     return false;
-                lidPath.Add(memberData.LID);
-                // Records the type that owns the current member, so the final value is the type
-                // holding the last member.
-                actualTypeRid = typesWalkedSoFar!.RID;
-                m_Mappings.TryGetValue(memberData.StructTypeName ?? string.Empty, out typesWalkedSoFar);
+                }
             }
 
             // The block number is ORed into 0x8A0E0000, e.g. block 3 gives 0x8A0E0003.
