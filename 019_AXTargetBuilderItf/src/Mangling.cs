@@ -47,7 +47,7 @@ public static class Mangling
 	{
 		// The lazy fqn group stops at the first "$", so a function name containing "$" will not
 		// round-trip.
-		Regex pattern = new Regex("(?<fqn>.+?)\\$(?:(?<dir>[I|O])@(?<pass>[V|R])@(?<type>.+?)@(?<name>[^\\?]+)\\??)*", RegexOptions.Compiled | RegexOptions.Singleline);
+		Regex pattern = new Regex("(?<fqn>.+?)(?:\\$(?:(?<dir>[I|O])@(?<pass>[V|R])@(?<type>.+?)@(?<name>[^\\?]+)\\??)*|\\z)", RegexOptions.Compiled | RegexOptions.Singleline);
 		if (mangledName == null)
 		{
 			throw new ArgumentNullException(nameof(mangledName));
