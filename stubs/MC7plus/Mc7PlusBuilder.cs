@@ -1,5 +1,5 @@
 // Stand-in for the MC7plus code generator, which cannot be had: it keeps the stream factory and the
-// parameters the 021 back-end plug-in hands it and generates no code.
+// parameters the AX.Target.MC7plus.CLI.BackendPlugin back-end plug-in hands it and generates no code.
 using System;
 using System.Collections.Generic;
 using AX.IoAbstraction.File;

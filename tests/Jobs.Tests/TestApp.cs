@@ -25,7 +25,7 @@ namespace Jobs.Tests
     /// The app the job tests load: data block Data (number 1) with speed : INT at byte 0 and name : STRING[10] at
     /// byte 2, and function Main
     /// (number 1) in src/main.st with its local count : INT (native slot 2) and code at line 5; debug info with
-    /// its hash as the monitor verifies it, integrity hashes made with 011's own functions.
+    /// its hash as the monitor verifies it, integrity hashes made with EVRARO.Integrity's own functions.
     /// </summary>
     internal static class TestApp
     {
@@ -124,7 +124,7 @@ namespace Jobs.Tests
             return root;
         }
 
-        /// <summary>The program's blocks with name (233), number (2521) and type info (4578), as 004's block explore asks for them.</summary>
+        /// <summary>The program's blocks with name (233), number (2521) and type info (4578), as AX.Simatic.Monitor's block explore asks for them.</summary>
         internal Siemens.Automation.OMSPlus.Managed.Object[] Blocks()
         {
             Siemens.Automation.OMSPlus.Managed.Object[] blocks = null;

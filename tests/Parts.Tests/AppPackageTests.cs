@@ -15,7 +15,7 @@ namespace Parts.Tests
     public class AppPackageTests
     {
         /// <summary>
-        /// A zip with app.json and one resource, and integrity hashes made with 011's own functions.
+        /// A zip with app.json and one resource, and integrity hashes made with EVRARO.Integrity's own functions.
         /// </summary>
         internal static string MakePackage(Func<string, byte[], byte[]> tamper = null)
         {

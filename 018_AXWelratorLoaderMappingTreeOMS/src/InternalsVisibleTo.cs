@@ -1,6 +1,0 @@
-using System.Runtime.CompilerServices;
-
-// The tests build type mappings from loadable data through the internal generator.
-[assembly: InternalsVisibleTo("Oms.Tests")]
-// The loader (002) builds its mapping providers on the loadable's blocks and the type info generator.
-[assembly: InternalsVisibleTo("AX.Welrator.Loader")]
