@@ -26,15 +26,15 @@ namespace Flock.Linux
     /// </summary>
     internal sealed class LinuxLockable : AX.App.IFileUnlockable
     {
-        private LinuxRangeLock lrl { get; set; }
+        private LinuxRangeLock rangeLock { get; set; }
         private System.IO.FileStream stream { get; set; }
 
         System.IO.FileStream AX.App.IFileUnlockable.Stream => stream;
 
-        public LinuxLockable(LinuxRangeLock p, System.IO.FileStream s)
+        public LinuxLockable(LinuxRangeLock rangeLock, System.IO.FileStream stream)
         {
-            lrl = p;
-            stream = s;
+            this.rangeLock = rangeLock;
+            this.stream = stream;
         }
 
         internal static AX.App.IFileUnlockable New(string fileToBeLocked)
@@ -51,8 +51,8 @@ namespace Flock.Linux
         /// </summary>
         public void Unlock()
         {
-            lrl?.Dispose();
-            lrl = null;
+            rangeLock?.Dispose();
+            rangeLock = null;
         }
 
         public void Dispose()
@@ -76,7 +76,7 @@ namespace Flock.Linux
         public const short SEEK_SET = 0;
 
         [DllImport("libc", SetLastError = true, EntryPoint = "fcntl")]
-        public static extern int Fcntl(int fd, int cmd, ref LinuxFlockStruct ptr);
+        public static extern int Fcntl(int fd, int cmd, ref LinuxFlockStruct lockInfo);
 
         [DllImport("libc.so.6", EntryPoint = "getpid")]
         public static extern int getpid();
