@@ -15,11 +15,11 @@ namespace AX.MC7plus.BinaryExchange
     /// </summary>
     public sealed class AxExchangeBinaryWriter : IMC7plusExchange2
     {
-        private readonly Stream _ms;
+        private readonly Stream _outputStream;
 
         public AxExchangeBinaryWriter(Stream outputStream)
         {
-            _ms = outputStream ?? throw new ArgumentNullException(nameof(outputStream));
+            _outputStream = outputStream ?? throw new ArgumentNullException(nameof(outputStream));
         }
 
 
@@ -36,7 +36,7 @@ namespace AX.MC7plus.BinaryExchange
                 Offset = offset
             };
             TagMessage(MessageType.AddDirectAreaMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
         /// <summary>
@@ -45,7 +45,7 @@ namespace AX.MC7plus.BinaryExchange
         /// </summary>
         private void TagMessage(MessageType tagNumber)
         {
-            var writer = new BinaryWriter(_ms, Encoding.ASCII, leaveOpen: true);
+            var writer = new BinaryWriter(_outputStream, Encoding.ASCII, leaveOpen: true);
             // MessageType is backed by byte, so every tag is exactly one byte on the wire.
             writer.Write((byte) tagNumber);
         }
@@ -60,7 +60,7 @@ namespace AX.MC7plus.BinaryExchange
                 Offset = offset
             };
             TagMessage(MessageType.AddDirectDBMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
         public void AddDirectNative(int uid, Scope scope, Location location, uint nr)
@@ -73,7 +73,7 @@ namespace AX.MC7plus.BinaryExchange
                 Number = nr
             };
             TagMessage(MessageType.AddDirectNativeMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
 
@@ -86,7 +86,7 @@ namespace AX.MC7plus.BinaryExchange
                 Constant = constant
             };
             TagMessage(MessageType.AddImmediateMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
         /// <summary>
@@ -102,7 +102,7 @@ namespace AX.MC7plus.BinaryExchange
                 Constant = bytes
             };
             TagMessage(MessageType.AddImmediateLongMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
 
@@ -122,7 +122,7 @@ namespace AX.MC7plus.BinaryExchange
                 Offset = offset
             };
             TagMessage(MessageType.AddIndirectConstMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
         public void AddIndirect(int uid, bool typeSafeFlag, bool grantedFlag, Scope ptrScope, uint ptrNr, Scope slotScope, Location slotLocation, uint slotNr)
@@ -139,7 +139,7 @@ namespace AX.MC7plus.BinaryExchange
                 SlotNumber = slotNr
             };
             TagMessage(MessageType.AddIndirectVarMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
 
@@ -150,7 +150,7 @@ namespace AX.MC7plus.BinaryExchange
                 PlusType = type
             };
             TagMessage(MessageType.AddTypeMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
 
         public void BeginInstruction(int uid, PlusOperator plusOperator, PlusCondition condition, bool condFlag, bool enoFlag, bool stwFlag, bool writeFlag, bool noIntFlag, bool negatedFlag)
@@ -168,7 +168,7 @@ namespace AX.MC7plus.BinaryExchange
                 NegatedFlag = negatedFlag
             };
             TagMessage(MessageType.BeginInstructionMessage);
-            Serializer.SerializeWithLengthPrefix(_ms, data, PrefixStyle.Base128);
+            Serializer.SerializeWithLengthPrefix(_outputStream, data, PrefixStyle.Base128);
         }
     }
 }
