@@ -33,13 +33,13 @@ namespace AX.Welrator.GenericTaskHandling
             var parameters = genericTaskInfo.Parameters
                 .Select(p =>
                 {
-                    var parameterPragma = p.Item3.SingleOrDefault(y => y.StartsWith("s7:task-parameter-v0:"));
+                    var parameterPragma = p.pragmas.SingleOrDefault(y => y.StartsWith("s7:task-parameter-v0:"));
 
                     if(parameterPragma == null)
-                        throw new FormatException($"Missing task parameter pragma on organization block configuration parameter '{p.Item1}'.");
+                        throw new FormatException($"Missing task parameter pragma on organization block configuration parameter '{p.attribute}'.");
 
                     var parameterMeta = DeserializeParameterMetaV0(parameterPragma.Substring("s7:task-parameter-v0:".Length));
-                    return (parameterMeta,value: p.Item2);
+                    return (parameterMeta,value: p.value);
                 })
                 .ToArray();
 
