@@ -47,10 +47,10 @@ namespace EVRARO.PluginLoader
         private sealed class Builder<T> : IBuilder<T>
         {
             private readonly List<string> envVars = new List<string>();
-            private readonly List<string> dir = new List<string>();
+            private readonly List<string> directories = new List<string>();
             private string pluginSearchPattern = "*.dll";
             private readonly List<Action<T>> postLoadActions = new List<Action<T>>();
-            private Action<LogLevel, string> _function;
+            private Action<LogLevel, string> _logFunction;
 
             public IBuilder<T> SearchingEnvVar(string envVarName)
             {
@@ -72,7 +72,7 @@ namespace EVRARO.PluginLoader
                     throw new ArgumentNullException(nameof(fqPath));
                 }
 
-                dir.Add(fqPath);
+                directories.Add(fqPath);
 
                 return this;
             }
@@ -111,7 +111,7 @@ namespace EVRARO.PluginLoader
                 }
 
                 // A later call replaces the logger rather than adding a second one.
-                _function = function;
+                _logFunction = function;
 
                 return this;
             }
@@ -133,7 +133,7 @@ namespace EVRARO.PluginLoader
             {
 
                 // When no logger was set, messages go to System.Diagnostics.Trace.
-                Action<LogLevel, string> logFn = _function ?? DefaultLog;
+                Action<LogLevel, string> logFn = _logFunction ?? DefaultLog;
 
                 // Environment-variable folders come before explicit folders, and Distinct keeps
                 // the first occurrence, so that order decides which copy of a same-named file
@@ -141,7 +141,7 @@ namespace EVRARO.PluginLoader
                 var plugins = LoadPluginsCore(
                     envVars
                         .SelectMany(s => ProbePathsFromEnvironmentVariable(s, logFn))
-                        .Concat(dir.SelectMany(s => ProbePathsFromFolder(s, logFn)))
+                        .Concat(directories.SelectMany(s => ProbePathsFromFolder(s, logFn)))
                         .Distinct()
                         .ToList(),
                     pluginSearchPattern,
@@ -318,19 +318,19 @@ namespace EVRARO.PluginLoader
             {
                 // Note :: during development of the Plugin we use the ThisAssemblyClass (from NerdBank.GitVersioning),
                 // otherwise we may fallback to lookup the AssemblyVersion.
-                const string themeClassName = "ThisAssembly";
-                const string themeClassAssemblyInformationalVersion = "AssemblyInformationalVersion";
+                const string thisAssemblyClassName = "ThisAssembly";
+                const string informationalVersionFieldName = "AssemblyInformationalVersion";
 
                 // SingleOrDefault throws if the plugin assembly holds more than one type with this
                 // full name; FindPluginType then catches it and the plugin is skipped.
-                var themeClass = assembly.GetTypes().SingleOrDefault(s => s.FullName == themeClassName);
-                if (themeClass != null)
+                var thisAssemblyClass = assembly.GetTypes().SingleOrDefault(s => s.FullName == thisAssemblyClassName);
+                if (thisAssemblyClass != null)
                 {
                     // The field is looked up as static and non-public, matching the internal const
                     // in the generated class; a public field would not be found and GetValue would
                     // be called on null.
-                    return themeClass
-                    .GetField(themeClassAssemblyInformationalVersion, BindingFlags.Static | BindingFlags.NonPublic)
+                    return thisAssemblyClass
+                    .GetField(informationalVersionFieldName, BindingFlags.Static | BindingFlags.NonPublic)
                     .GetValue(null)
                     .ToString();
                 }
