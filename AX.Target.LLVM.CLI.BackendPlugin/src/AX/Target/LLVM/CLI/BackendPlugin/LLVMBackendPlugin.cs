@@ -120,25 +120,25 @@ namespace AX.Target.LLVM.CLI.BackendPlugin
 		[NotNull, ItemNotNull]
 		private static IEnumerable<string> GetStaticLinkedIr([NotNull, ItemNotNull] IEnumerable<CommandOption> options)
 		{
-			var staticLinkedIrPaths = options.FirstOrDefault(o => o.LongName == "static-link-ir");
-			if (staticLinkedIrPaths != null && staticLinkedIrPaths.HasValue())
+			var staticLinkIrOption = options.FirstOrDefault(o => o.LongName == "static-link-ir");
+			if (staticLinkIrOption != null && staticLinkIrOption.HasValue())
 			{
 				// Paths are made absolute against the current directory at parse time, e.g. "a.ll"
 				// becomes "<cwd>/a.ll".
-				return staticLinkedIrPaths.Values.Select(Path.GetFullPath).ToArray();
+				return staticLinkIrOption.Values.Select(Path.GetFullPath).ToArray();
 			}
 			return Enumerable.Empty<string>();
 		}
 
 		private static NativeTarget GetNativeTarget([NotNull, ItemNotNull] IEnumerable<CommandOption> options)
 		{
-			var nativeTarget = options.FirstOrDefault(o => o.LongName == "native-target");
-			if (nativeTarget == null || !nativeTarget.HasValue())
+			var nativeTargetOption = options.FirstOrDefault(o => o.LongName == "native-target");
+			if (nativeTargetOption == null || !nativeTargetOption.HasValue())
 			{
 				return NativeTarget.Default;
 			}
 			// Case-insensitive parse; a name not in NativeTarget throws ArgumentException.
-			return (NativeTarget)Enum.Parse(typeof(NativeTarget), nativeTarget.Value(), true);
+			return (NativeTarget)Enum.Parse(typeof(NativeTarget), nativeTargetOption.Value(), true);
 		}
 	}
 }

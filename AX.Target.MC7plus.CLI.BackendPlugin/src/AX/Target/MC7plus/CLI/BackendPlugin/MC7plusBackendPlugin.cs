@@ -141,21 +141,21 @@ namespace AX.Target.MC7plus.CLI.BackendPlugin {
                 return PlcTarget.PlcSim;
             }
             // SingleOrDefault throws if more than one option carries the short name "t".
-            var result = options.SingleOrDefault(o => o.ShortName == "t");
-            return result != null && string.Equals(result.Value(), "jupiter",StringComparison.OrdinalIgnoreCase)
+            var targetOption = options.SingleOrDefault(o => o.ShortName == "t");
+            return targetOption != null && string.Equals(targetOption.Value(), "jupiter",StringComparison.OrdinalIgnoreCase)
               ? PlcTarget.Jupiter
               : PlcTarget.S71500;
         }
 
         private static Optimizations GetOptimizations([NotNull][ItemNotNull] IEnumerable<CommandOption> options) {
-            var format = options.FirstOrDefault(o => o.ShortName == "O");
-            if (format == null || !format.HasValue()) {
+            var optimizeOption = options.FirstOrDefault(o => o.ShortName == "O");
+            if (optimizeOption == null || !optimizeOption.HasValue()) {
                 return Optimizations.None;
             }
 
             // A bare -O has no value to parse, so it falls back to SpaceOptimizations, as the help
             // text promises. An unrecognised value also falls back to SpaceOptimizations.
-            return Enum.TryParse(format.Value(), true, out Optimizations result)
+            return Enum.TryParse(optimizeOption.Value(), true, out Optimizations result)
               ? result
               : Optimizations.SpaceOptimizations;
         }
