@@ -107,14 +107,14 @@ namespace AX.Welrator.Monitor
         public void SetVariableRemote(Object obj, AttributeId attribute, byte value)
         {
             // The Value is disposed once the write call returns.
-            using var var = new Value(value);
-            this.SetVariableRemote(obj, attribute, var);
+            using var attributeValue = new Value(value);
+            this.SetVariableRemote(obj, attribute, attributeValue);
         }
 
         public void SetVariableRemote(Object obj, AttributeId attribute, bool value)
         {
-            using var var = new Value(value);
-            this.SetVariableRemote(obj, attribute, var);
+            using var attributeValue = new Value(value);
+            this.SetVariableRemote(obj, attribute, attributeValue);
         }
 
         public void Download(Subscription subscription)

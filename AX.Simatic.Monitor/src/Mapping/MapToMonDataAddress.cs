@@ -34,7 +34,7 @@ namespace AX.Welrator.Monitor.Mapping
             SymbolsMapping = this.GetAddressMapping();
             if (!this.SymbolsMapping.Any())
             {
-                _watchTableErrorCode = ErrorCode.UnknownSymbol;
+                _errorCode = ErrorCode.UnknownSymbol;
                 _valid = false;
                 return;
             }
@@ -81,43 +81,43 @@ namespace AX.Welrator.Monitor.Mapping
 
                     throw new Exception($"Invalid type/width/address {direct.Area} for parameter Area");
 
-                case IDirectDB directDB5:
+                case IDirectDB directDb:
                     // Data block addresses are only expressed in whole bytes, so a bit-level
                     // offset cannot be represented.
-                    if (directDB5.Offset % 8 != 0)
+                    if (directDb.Offset % 8 != 0)
                     {
                         throw new NotSupportedException("Byte alignment expected for datablocks.");
                     }
 
-                    var dbInfoBlock = PlcBlockInfos.GetBlockInfo(directDB5.DB.Name, directDB5.DB.Signature);
+                    var dbInfoBlock = PlcBlockInfos.GetBlockInfo(directDb.DB.Name, directDb.DB.Signature);
                     var blockNumber = checked((int)dbInfoBlock.BlockNumber);
-                    var area = directDB5.Area;
-                    var offsetInBytes = checked((int)(directDB5.Offset / 8));
+                    var area = directDb.Area;
+                    var offsetInBytes = checked((int)(directDb.Offset / 8));
                     var widthInBits = checked((int)bitWidth);
                     // The block signature, when present, is passed on as a timestamp read from its
                     // first eight bytes.
-                    var signatureTime = directDB5.DB.Signature != null ? BitConverter.ToInt64(directDB5.DB.Signature) : (long?)null;
+                    var signatureTime = directDb.DB.Signature != null ? BitConverter.ToInt64(directDb.DB.Signature) : (long?)null;
 
                     return new DataAddressDataBlock(blockNumber, area, offsetInBytes, widthInBits, signatureTime);
 
-                case IIndirectNativePointer slot2:
-                    var access2 = Convert(slot2.Scope);
+                case IIndirectNativePointer indirectPointer:
+                    var pointerAccess = Convert(indirectPointer.Scope);
 
                     // checked makes the narrowing casts throw on overflow instead of truncating
                     // the width or slot number.
-                    return checked(new DataAddressIndirectOffset((int)bitWidth, access2, (ushort)slot2.Number, slot2.Offset));
+                    return checked(new DataAddressIndirectOffset((int)bitWidth, pointerAccess, (ushort)indirectPointer.Number, indirectPointer.Offset));
 
-                case INativeSlot slot3:
+                case INativeSlot nativeSlot:
                     // Pointer slots are addressed through an indirect offset of zero; all
                     // other slot kinds go through a native address.
-                    if (slot3.Kind == SlotKind.Pointer)
+                    if (nativeSlot.Kind == SlotKind.Pointer)
                     {
-                        var access3 = Convert(slot3.Scope);
+                        var slotAccess = Convert(nativeSlot.Scope);
 
-                        return checked(new DataAddressIndirectOffset((int)bitWidth, access3, (ushort)slot3.Number, 0));
+                        return checked(new DataAddressIndirectOffset((int)bitWidth, slotAccess, (ushort)nativeSlot.Number, 0));
                     }
 
-                    return new DataAddressNative(checked((int)bitWidth), slot3.Kind, slot3.Scope, slot3.Number);
+                    return new DataAddressNative(checked((int)bitWidth), nativeSlot.Kind, nativeSlot.Scope, nativeSlot.Number);
 
                 default:
                     throw new NotSupportedException();

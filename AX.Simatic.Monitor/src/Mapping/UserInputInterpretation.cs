@@ -15,7 +15,7 @@ namespace AX.Welrator.Monitor.Mapping
     /// </summary>
     internal class UserInputInterpretation
     {
-        protected ErrorCode _watchTableErrorCode;
+        protected ErrorCode _errorCode;
 
         protected bool _valid;
 
@@ -25,7 +25,7 @@ namespace AX.Welrator.Monitor.Mapping
 
         internal IEnumerable<ISymbolInfo> SymbolInfos { get; }
 
-        internal ErrorCode WatchTableErrorCode => _watchTableErrorCode;
+        internal ErrorCode ErrorCode => _errorCode;
 
         internal bool Valid => _valid;
         internal IPlcBlockInfos PlcBlockInfos { get; }
@@ -54,7 +54,7 @@ namespace AX.Welrator.Monitor.Mapping
             // before using it.
             if (!UserAccessExpression.Valid)
             {
-                _watchTableErrorCode = ErrorCode.AbsoluteAddressInvalid;
+                _errorCode = ErrorCode.AbsoluteAddressInvalid;
                 return;
             }
 
@@ -63,7 +63,7 @@ namespace AX.Welrator.Monitor.Mapping
                 SymbolInfos = debugInformation.GetSymbolInfos(UserAccessExpression, debugLocation);
                 if (!SymbolInfos.Any())
                 {
-                    _watchTableErrorCode = ErrorCode.UnknownSymbol;
+                    _errorCode = ErrorCode.UnknownSymbol;
                     return;
                 }
             }
@@ -71,7 +71,7 @@ namespace AX.Welrator.Monitor.Mapping
             {
                 // Mapping exceptions are translated into the watch table error code instead of
                 // propagating.
-                _watchTableErrorCode = TIS.AddressConversion.ConvertErrorCode(ex.ErrorCode);
+                _errorCode = TIS.AddressConversion.ConvertErrorCode(ex.ErrorCode);
                 return;
             }
 

@@ -70,7 +70,7 @@ namespace AX.Welrator.Monitor.Models
             /// UnknownScalarType with width 0 on each call. Because Equals compares concrete type
             /// and name, two such results for the same name are equal.
             /// </summary>
-            public ScalarType this[string plusTypeIndex] => !_dataTypes.ContainsKey(plusTypeIndex) ? new UnknownScalarType(plusTypeIndex) : _dataTypes[plusTypeIndex];
+            public ScalarType this[string typeName] => !_dataTypes.ContainsKey(typeName) ? new UnknownScalarType(typeName) : _dataTypes[typeName];
         }
     }
 }

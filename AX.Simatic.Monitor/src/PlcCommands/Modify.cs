@@ -36,7 +36,7 @@ namespace AX.Welrator.Monitor.PlcCommands
         public void InstallJobOnPlc(string symbolName, string symbolValue, TriggerEventType triggerEvent)
         {
             var mapping = _modifyMappingProvider.GetMapping(symbolName, symbolValue);
-            var request = new ModifyRequest(++_sequenceNumber, mapping.SymbolMapping.Select(m => m.monitorDataAddress).ToArray());
+            var request = new ModifyRequest(++_sequenceNumber, mapping.SymbolMapping.Select(m => m.modifyDataAddress).ToArray());
             var requestData = new RequestGenerator().Generate(request, new TriggerFromEvent(true, triggerEvent), _omsSession.SessionRID.RID);
             var job = new ModifyJob(_omsSession, requestData, request);
             var installResult = job.Install(_omsSession.GetDeviceInfo());

@@ -105,9 +105,7 @@ namespace AX.Welrator.Monitor.ValueInterpretation
 		private static long ConvertFromString<TValueType>(string valueString,
 			Func<string, TValueType> stringValueParser) where TValueType : struct
 		{
-			var parsedValue = stringValueParser(valueString);
-
-			return BlindCast(parsedValue);
+			return BlindCast(stringValueParser(valueString));
 		}
 
 		/// <summary>

@@ -24,11 +24,11 @@ namespace AX.Welrator.Monitor.WatchTable
         public static (AbsoluteAddressLocationPrefix location, AbsoluteAddressSizeSpecifier size, long bitOffset)
             ExtractProperties(string str)
         {
-            var match = (Regex.Match(str, RegExPattern));
+            var match = Regex.Match(str, RegExPattern);
             var areaPrefix = (AbsoluteAddressLocationPrefix)Enum.Parse(typeof(AbsoluteAddressLocationPrefix), match.Groups["location"].Value);
             var sizeSpecifier = AbsoluteAddressSizeSpecifier.Parse(match.Groups["size"].Value);
             var byteOffset = int.Parse(match.Groups["numeric1"].Value);
-            var hasBitOffset = (match.Groups["numeric2"]).Success;
+            var hasBitOffset = match.Groups["numeric2"].Success;
 
             long totalOffset = 0;
             // Both branches compute the same byte part; a bit index is only added when present.

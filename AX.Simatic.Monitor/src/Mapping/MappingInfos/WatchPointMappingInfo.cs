@@ -46,15 +46,15 @@ namespace AX.Welrator.Monitor.Mapping.MappingInfos
 
         private List<MapToMonDataAddress> GetWatchVariableMappingInfo(IDebugInformation debugInformation, IPlcBlockInfos plcBlockInfos, WatchPointDefinition watchPointDefinition)
         {
-            var type = new List<MapToMonDataAddress>();
+            var mappingInfos = new List<MapToMonDataAddress>();
 
             foreach(var variableName in watchPointDefinition.VariableNames)
             {
                 var mapping = new MapToMonDataAddress(debugInformation, plcBlockInfos, variableName, watchPointDefinition.Location);
-                type.Add(mapping);
+                mappingInfos.Add(mapping);
             }
 
-            return type;
+            return mappingInfos;
         }
 
         /// <summary>

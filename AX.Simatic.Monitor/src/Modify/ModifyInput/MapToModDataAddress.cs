@@ -22,7 +22,7 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
     {
         internal long SymbolValue { get; }
 
-        internal List<(ISymbolInfo symbolInfo, ModifyDataAddress monitorDataAddress)> SymbolMapping { get; }
+        internal List<(ISymbolInfo symbolInfo, ModifyDataAddress modifyDataAddress)> SymbolMapping { get; }
 
         private ISymbolInfo SingleSymbolInfo;
 
@@ -36,7 +36,7 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
 
             if (!Valid)
             {
-                throw new MonitorException($"Symbol: \"{symbolName}\" -> {WatchTableErrorCode}");
+                throw new MonitorException($"Symbol: \"{symbolName}\" -> {ErrorCode}");
             }
 
             // A write must target exactly one address; a name resolving to several symbols is
@@ -68,7 +68,7 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
             }
         }
 
-        private List<(ISymbolInfo symbolInfo, ModifyDataAddress monitorDataAddress)> GetDataAddresses()
+        private List<(ISymbolInfo symbolInfo, ModifyDataAddress modifyDataAddress)> GetDataAddresses()
         {
             var symbolsMapping = new List<(ISymbolInfo, ModifyDataAddress)>();
 
@@ -105,18 +105,18 @@ namespace AX.Welrator.Monitor.Modify.ModifyInput
 
                     throw new Exception($"Invalid type/width/address {direct.Area} for parameter Area");
 
-                case IDirectDB directDB5:
-                    if (directDB5.Offset % 8 != 0)
+                case IDirectDB directDb:
+                    if (directDb.Offset % 8 != 0)
                     {
                         throw new NotSupportedException("Byte alignment expected for datablocks.");
                     }
 
-                    var dbInfoBlock = PlcBlockInfos.GetBlockInfo(directDB5.DB.Name, directDB5.DB.Signature);
+                    var dbInfoBlock = PlcBlockInfos.GetBlockInfo(directDb.DB.Name, directDb.DB.Signature);
                     var blockNumber = checked((int)dbInfoBlock.BlockNumber);
-                    var area = directDB5.Area;
-                    var offsetInBytes = checked((int)(directDB5.Offset / 8));
+                    var area = directDb.Area;
+                    var offsetInBytes = checked((int)(directDb.Offset / 8));
                     var widthInBits = checked((int)bitWidth);
-                    var signatureTime = directDB5.DB.Signature != null ? BitConverter.ToInt64(directDB5.DB.Signature) : (long?)null;
+                    var signatureTime = directDb.DB.Signature != null ? BitConverter.ToInt64(directDb.DB.Signature) : (long?)null;
 
                     // Only direct areas and data blocks can be written; native slots fall through
                     // to NotSupportedException.

@@ -1,4 +1,5 @@
 using AX.Welrator.Monitor.OMSImplementation.PlcExplore;
+using AX.Welrator.OMS.Commons;
 using AX.Welrator.OMS.Utils;
 using Siemens.Automation.OMSPlus.Managed;
 using System;
@@ -22,25 +23,25 @@ namespace AX.Welrator.Monitor.OMSImplementation.ClientSessionExtensions
                 new Filter
                 {
                     Operation = FilterOperation.Equals,
-                    OperationValue = new Value(new Rid(2538u))
+                    OperationValue = new Value(new Rid((uint)ClassType.Block))
                 }
             };
             // These are the attributes fetched for each object and must include every Aid that
             // Convert reads, or GetVariable on that object fails.
             var resultIds = new[]
             {
-                2521u,
-                233u,
-                604u,
-                2543u,
-                7733u
+                (uint)AttributeId.BlockNumber,
+                (uint)AttributeId.Name,
+                (uint)AttributeId.ClassRid,
+                (uint)AttributeId.InterfaceModified,
+                (uint)AttributeId.StructureModified
             };
 
             Siemens.Automation.OMSPlus.Managed.Object[] results = null;
             int status = -1;
             // Check throws when the call fails, so results is only read after a successful
             // explore.
-            clientSession.Explore(new Rid(3u), new Aid(0), false, filters, resultIds, ref results, ref status)
+            clientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, filters, resultIds, ref results, ref status)
                 .Check();
 
             return new PlcBlockInfos(results
@@ -59,46 +60,46 @@ namespace AX.Welrator.Monitor.OMSImplementation.ClientSessionExtensions
             using (var value = new Value())
             {
                 ushort blockNumber = 0;
-                omsObject.GetVariable(new Aid(2521u), value).Check();
+                omsObject.GetVariable(new Aid((uint)AttributeId.BlockNumber), value).Check();
                 value.GetValue(ref blockNumber).Check();
-                using (var value2 = new Value())
+                using (var nameValue = new Value())
                 {
-                    var fuctionName = "";
-                    omsObject.GetVariable(new Aid(233u), value2).Check();
-                    value2.GetValue(ref fuctionName).Check();
-                    using (var value3 = new Value())
+                    var blockName = "";
+                    omsObject.GetVariable(new Aid((uint)AttributeId.Name), nameValue).Check();
+                    nameValue.GetValue(ref blockName).Check();
+                    using (var classRidValue = new Value())
                     {
                         Rid blockType = default(Rid);
-                        omsObject.GetVariable(new Aid(604u), value3).Check();
-                        value3.GetValue(ref blockType).Check();
+                        omsObject.GetVariable(new Aid((uint)AttributeId.ClassRid), classRidValue).Check();
+                        classRidValue.GetValue(ref blockType).Check();
                         byte[] signature = null;
                         // FCs are identified by a 64-bit signature attribute, DBs by a timestamp;
                         // both become 8-byte arrays in machine byte order.
                         switch (blockType.RID)
                         {
-                            case 2579u:
+                            case (uint)ClassType.FC:
                             {
                                 using (var valueFcSignature = new Value())
                                 {
                                     ulong signatureValue = 0;
-                                    omsObject.GetVariable(new Aid(2543u), valueFcSignature).Check();
+                                    omsObject.GetVariable(new Aid((uint)AttributeId.InterfaceModified), valueFcSignature).Check();
                                     valueFcSignature.GetValue(ref signatureValue).Check();
                                     signature = BitConverter.GetBytes(signatureValue);
                                 }
 
-                                return new BlockInfo(fuctionName, blockNumber, BlockType.FC, signature);
+                                return new BlockInfo(blockName, blockNumber, BlockType.FC, signature);
                             }
-                            case 2574u:
+                            case (uint)ClassType.DB:
                             {
                                 using (var valueDbSignature = new Value())
                                 {
                                     Timestamp timestamp = default(Timestamp);
-                                    omsObject.GetVariable(new Aid(7733u), valueDbSignature).Check();
+                                    omsObject.GetVariable(new Aid((uint)AttributeId.StructureModified), valueDbSignature).Check();
                                     valueDbSignature.GetValue(ref timestamp).Check();
                                     signature = BitConverter.GetBytes(timestamp.Int64Value);
                                 }
 
-                                return new BlockInfo(fuctionName, blockNumber, BlockType.DB, signature);
+                                return new BlockInfo(blockName, blockNumber, BlockType.DB, signature);
                             }
                         }
                         return null;

@@ -43,11 +43,11 @@ namespace AX.Welrator.Monitor.Results.Helpers
             for (int flat = 0; flat < elementCount; ++flat)
             {
                 int i = flat * stride;
-                var pplElementRaw = typeResultData[i..(i + sizeOfOneArrayElement)];
+                var elementData = typeResultData[i..(i + sizeOfOneArrayElement)];
                 // flat is the element number; i is its byte offset.
                 var indices = CalculateIndicesFromFlat(flat);
                 var elementName = GetStringFromIndices(indices);
-                results.Add(new TypeResult(elementName, arrayElementType, pplElementRaw, integerEndianess));
+                results.Add(new TypeResult(elementName, arrayElementType, elementData, integerEndianess));
             }
             return results;
         }

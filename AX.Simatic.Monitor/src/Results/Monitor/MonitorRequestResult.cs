@@ -35,8 +35,7 @@ namespace AX.Welrator.Monitor.Results.Monitor
             {
                 userInputResultDtos.Add(userInputResult.GetDTO());
             }
-            var dto = new MonitorJobResultDto(userInputResultDtos);
-            return dto;
+            return new MonitorJobResultDto(userInputResultDtos);
         }
 
         private ITISResultInterpreter<IUserInputResult> _resultInterpreter;

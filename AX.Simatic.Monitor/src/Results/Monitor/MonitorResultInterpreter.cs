@@ -61,7 +61,7 @@ namespace AX.Welrator.Monitor.Results.Monitor
             }
             else
             {
-                var typeResult = new TypeResult(monitorMappingInfo.UserInput, monitorMappingInfo.WatchTableErrorCode);
+                var typeResult = new TypeResult(monitorMappingInfo.UserInput, monitorMappingInfo.ErrorCode);
                 typeResults.Add(typeResult);
             }
             return typeResults;

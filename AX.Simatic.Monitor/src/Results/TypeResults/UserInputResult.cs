@@ -27,8 +27,7 @@ namespace AX.Welrator.Monitor.Results.TypeResults
 			{
 				typeResultDtos.Add(typeResult.GetDTO());
 			}
-			var dto = new UserSymbolInputResultDto(this.UserInput, typeResultDtos);
-			return dto;
+			return new UserSymbolInputResultDto(this.UserInput, typeResultDtos);
 		}
 	}
 }

@@ -52,6 +52,6 @@ namespace AX.Welrator.Monitor.Results.Watch
         }
 
         private static long ReadNumber(byte[] raw, int offset) =>
-            (long)ByteOrder.ReadUDInt(raw.AsSpan(offset, 4), IntegerEndianess.Big);
+            ByteOrder.ReadUDInt(raw.AsSpan(offset, 4), IntegerEndianess.Big);
     }
 }
