@@ -18,10 +18,10 @@ namespace AX.Welrator.DebugInfo.Access
 
         public IReadOnlyList<DIFunctionVariable> Variables { get; }
 
-        public DICodeBlock(string name, string scope, BlockType bt, ushort blockNumber, IReadOnlyList<DIFunctionVariable> variables)
+        public DICodeBlock(string name, string scope, BlockType blockType, ushort blockNumber, IReadOnlyList<DIFunctionVariable> variables)
         {
             Name = name;
-            BlockType = bt;
+            BlockType = blockType;
             BlockNumber = blockNumber;
             Variables = variables;
             Scope = scope;

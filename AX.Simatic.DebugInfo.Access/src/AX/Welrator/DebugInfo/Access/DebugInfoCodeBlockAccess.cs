@@ -44,13 +44,12 @@ namespace AX.Welrator.DebugInfo.Access
 
         private IReadOnlyList<DICodeBlock> CollectCodeBlocks()
         {
-            var funcs = new List<DICodeBlock>(DIContainer.Functions.Count);
+            var codeBlocks = new List<DICodeBlock>(DIContainer.Functions.Count);
             foreach (var fc in DIContainer.Functions)
             {
-                var cb = GetCodeBlock(fc);
-                funcs.Add(cb);
+                codeBlocks.Add(GetCodeBlock(fc));
             }
-            return funcs;
+            return codeBlocks;
         }
 
         private IReadOnlyList<DIFunctionVariable> CollectVariables(Ref blockId)
@@ -93,15 +92,15 @@ namespace AX.Welrator.DebugInfo.Access
         {
             // A scope that resolves to a type means the function is a method of that type, so its
             // namespace is the type's scope plus its name.
-            var fctype = Types.TryGetType(fc.Scope);
-            var nsnm = fctype != null
-                            ? ((DICompositeType) fctype).Scope + fctype.Name
+            var ownerType = Types.TryGetType(fc.Scope);
+            var scope = ownerType != null
+                            ? ((DICompositeType) ownerType).Scope + ownerType.Name
                             : Types.Namespaces.TryGetNamespace(fc.Scope);
             // The block type cast relies on the format's values matching OB, FC, FB and DB
             // numerically; methods always get Method instead.
-            var bt = fctype != null ? BlockType.Method : (BlockType) (int) fc.Block.BlockType;
+            var blockType = ownerType != null ? BlockType.Method : (BlockType) (int) fc.Block.BlockType;
             var funcVariables = CollectVariables(fc.Id);
-            return new DICodeBlock(fc.Name, nsnm, bt, (ushort) fc.Block.BlockNr, funcVariables);
+            return new DICodeBlock(fc.Name, scope, blockType, (ushort) fc.Block.BlockNr, funcVariables);
         }
     }
 }

@@ -42,18 +42,18 @@ namespace AX.Welrator.DebugInfo.Access
 
         private Dictionary<uint, string> CollectNamespaces()
         {
-            var list = new Dictionary<uint, string>(DIContainer.Namespaces.Count);
+            var namespaces = new Dictionary<uint, string>(DIContainer.Namespaces.Count);
             // The global namespace maps to an empty prefix so nested names start without it.
-            list.Add((uint)GlobalScopeId, string.Empty);
+            namespaces.Add((uint)GlobalScopeId, string.Empty);
             foreach (var n in DIContainer.Namespaces.Where(m => m.Id.Id != GlobalScopeId))
             {
                 // A parent must appear before its children in the container, or this indexer
                 // throws; e.g. parent "A." and child "B" give "A.B.".
-                var parentNMSName = list[(uint)n.Scope.Id];
-                list.Add((uint)n.Id.Id, parentNMSName + n.Name + ".");
+                var parentPrefix = namespaces[(uint)n.Scope.Id];
+                namespaces.Add((uint)n.Id.Id, parentPrefix + n.Name + ".");
             }
 
-            return list;
+            return namespaces;
         }
     }
 }

@@ -36,7 +36,7 @@ namespace AX.Welrator.DebugInfo.Access
         public IEnumerable<DICompositeType> EnumerateStructuredTypes()
         {
             // Names starting with "#" are data block types and are excluded.
-            return m_Types.Values.OfType<DICompositeType>().Where(t => !t.Name.StartsWith("#"));
+            return m_Types.Values.OfType<DICompositeType>().Where(t => !t.Name.StartsWith(DebugInfoGlobalVariableAccess.DbTypePrefix));
         }
 
         private void CollectTypes()
@@ -52,11 +52,11 @@ namespace AX.Welrator.DebugInfo.Access
             // array and composite types look them up.
             CollectCommonTypes();
 
-            var messedUpRefTypes = CollectReferenceTypes();
-            var messedUpArrayTypes = CollectArrayTypes();
-            var messedUpStructTypes = CollectCompositeTypes();
+            var deferredRefTypes = CollectReferenceTypes();
+            var deferredArrayTypes = CollectArrayTypes();
+            var deferredCompositeTypes = CollectCompositeTypes();
 
-            HandleDeferredTypes(messedUpRefTypes, messedUpArrayTypes, messedUpStructTypes);
+            HandleDeferredTypes(deferredRefTypes, deferredArrayTypes, deferredCompositeTypes);
         }
 
         private void CollectCommonTypes()
@@ -115,7 +115,7 @@ namespace AX.Welrator.DebugInfo.Access
 
         private List<Format.DIRefType> CollectReferenceTypes()
         {
-            var hardcasedTypes = new List<Format.DIRefType>(16);
+            var delayedRefTypes = new List<Format.DIRefType>(16);
             foreach (var at in DIContainer.RefTypes)
             {
                 var bt = TryGetType(at.BaseType);
@@ -123,12 +123,12 @@ namespace AX.Welrator.DebugInfo.Access
                 // A base id of 0 means no referenced type and is left null instead of deferred.
                 if (bt == null && at.BaseType.Id != 0)
                 {
-                    hardcasedTypes.Add(at);
+                    delayedRefTypes.Add(at);
                     continue;
                 }
             }
 
-            return hardcasedTypes;
+            return delayedRefTypes;
         }
 
         private List<Format.DICompositeType> CollectCompositeTypes()
@@ -136,15 +136,15 @@ namespace AX.Welrator.DebugInfo.Access
             var delayedStructTypes = new List<Format.DICompositeType>(16);
             foreach (var st in DIContainer.CompositeTypes)
             {
-                var handled = false;
+                var needsDeferral = false;
                 // The cast throws if a base type resolves to something other than a composite
                 // type.
-                var base1 = st.BaseType == null
+                var baseType = st.BaseType == null
                                  ? null
                                  : (DICompositeType) TryGetType(st.BaseType);
-                if (base1 == null && st.BaseType != null)
+                if (baseType == null && st.BaseType != null)
                 {
-                    handled = true;
+                    needsDeferral = true;
                     // Normally, this should not happen;
                     // All base types should be defined AFAKS, but anyway...
                 }
@@ -158,17 +158,17 @@ namespace AX.Welrator.DebugInfo.Access
                     var mtype = TryGetType(m.Type);
                     if (mtype == null)
                     {
-                        handled = true;
+                        needsDeferral = true;
                     }
 
                     members.Add(new DICompositeMember(m.Name, mtype, m.RelBitOffset));
                 }
 
-                var ntype = new DICompositeType(name, Namespaces.TryGetNamespace(st.Scope), st.BitSize, members, base1);
+                var ntype = new DICompositeType(name, Namespaces.TryGetNamespace(st.Scope), st.BitSize, members, baseType);
                 m_Types.Add((uint) st.Id.Id, ntype);
                 // Types with a missing base or member type are deferred and completed once all
                 // types are registered.
-                if (handled)
+                if (needsDeferral)
                 {
                     delayedStructTypes.Add(st);
                 }
