@@ -93,7 +93,7 @@ namespace AX.Welrator.Debug.Addresses
         {
             // Returns null both when nothing matches and when the best score is shared, giving one
             // error for both cases.
-            var fileElement = TinderFilenames(fileName);
+            var fileElement = FindBestMatchingFile(fileName);
             if (fileElement == null)
             {
                 throw new MonitorException("File " + fileName + " not found, or filename not unique!");
@@ -110,7 +110,7 @@ namespace AX.Welrator.Debug.Addresses
             return SourceLocation.FromCodeLocationElement(codeLocationElement);
         }
 
-        private FileElement TinderFilenames(string fileName)
+        private FileElement FindBestMatchingFile(string fileName)
         {
             FilenameMatchPattern inputPattern = FilenameMatchPattern.GetPattern(fileName);
 
@@ -139,7 +139,7 @@ namespace AX.Welrator.Debug.Addresses
             // An exact full name (ignoring case) wins before any partial name match is tried.
             if (!_functionFullNameMap.TryGetValue(functionName, out var funcInfo))
             {
-                funcInfo = TinderFunctionnames(functionName);
+                funcInfo = FindBestMatchingFunction(functionName);
                 if (funcInfo == null) throw new MonitorException("Function " + functionName + " not found!");
             }
 
@@ -181,7 +181,7 @@ namespace AX.Welrator.Debug.Addresses
                              .ToList();
         }
 
-        private CodeFunctionElement TinderFunctionnames(string functionName)
+        private CodeFunctionElement FindBestMatchingFunction(string functionName)
         {
             FunctionnameMatchPattern inputPattern = FunctionnameMatchPattern.GetPattern(functionName);
             // Candidates are only functions whose short name equals the last part of the input

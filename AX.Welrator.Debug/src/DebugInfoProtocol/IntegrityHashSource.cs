@@ -44,13 +44,13 @@ namespace AX.Welrator.Debug.DebugInfoProtocol
             var iFolder = new DirectoryInfo(path);
             if (iFolder.Exists)
             {
-                hashesPath = Path.Combine(iFolder.FullName, "integrityhashes");
+                hashesPath = Path.Combine(iFolder.FullName, AX.Integrity.PackageIntegrity.IntegrityInfoFileName);
                 folder = iFolder.FullName;
             }
             else if (File.Exists(path))
             {
                 var iFile = new FileInfo(path);
-                hashesPath = Path.Combine(iFile.Directory.FullName, "integrityhashes");
+                hashesPath = Path.Combine(iFile.Directory.FullName, AX.Integrity.PackageIntegrity.IntegrityInfoFileName);
                 folder = iFile.Directory.FullName;
             }
             else

@@ -85,7 +85,7 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
                     return GetIdentToken(span, charPos);
 
                 if (ch == '%')
-                    return GetIQMToken(span, charPos);
+                    return GetDirectVariableToken(span, charPos);
 
                 return GetSingleCharToken($"{ch}", AccessExpressionTokenType.Unknown, charPos);
             }
@@ -155,7 +155,7 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
 
             // A Number token can still turn out invalid when its value check fails.
             if (type == AccessExpressionTokenType.Number)
-                return ((AccessExpressionToken)new AccessExpressionNumberToken(intType, startPos, GetAndRelease(tokenBuilder), true), charPos);
+                return (new AccessExpressionNumberToken(intType, startPos, GetAndRelease(tokenBuilder), true), charPos);
             else
                 return (new AccessExpressionToken(type, startPos, GetAndRelease(tokenBuilder), false), charPos);
         }
@@ -175,7 +175,7 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
             return (new AccessExpressionToken(AccessExpressionTokenType.Ident, startPos, GetAndRelease(tokenBuilder), true), charPos);
         }
 
-        private (AccessExpressionToken token, int charPos) GetIQMToken(ReadOnlySpan<char> span, int startPos)
+        private (AccessExpressionToken token, int charPos) GetDirectVariableToken(ReadOnlySpan<char> span, int startPos)
         {
             int charPos = startPos;
             var tokenBuilder = GetBuilder();

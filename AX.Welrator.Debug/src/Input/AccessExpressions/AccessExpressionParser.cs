@@ -55,9 +55,9 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
             switch (token.Type)
             {
                 case AccessExpressionTokenType.Ident:
-                    var range = new List<SymbolPathElement>();
-                    ParseQualifierExpression(input, enumerator, range);
-                    return new AccessExpressionUserSymbolPath(input, range);
+                    var path = new List<SymbolPathElement>();
+                    ParseQualifierExpression(input, enumerator, path);
+                    return new AccessExpressionUserSymbolPath(input, path);
 
                 case AccessExpressionTokenType.DirectVariable:
                     // The direct variable token itself is kept, and the type reference after the

@@ -26,7 +26,7 @@ namespace AX.Welrator.Debug.Addresses.Routings.Helpers
                 {
                     return address;
                 }
-                else if(IsSacIsInFrontOfLifetimes(lifetimes, sac.Value))
+                else if(IsSacInFrontOfLifetimes(lifetimes, sac.Value))
                 {
                     return variableAddress;
                 }
@@ -85,7 +85,7 @@ namespace AX.Welrator.Debug.Addresses.Routings.Helpers
         /// True only when the sac lies below every StartSac, including when the collection is
         /// empty.
         /// </summary>
-        private static bool IsSacIsInFrontOfLifetimes(IReadOnlyCollection<ILifetime> lifetimes, uint sac)
+        private static bool IsSacInFrontOfLifetimes(IReadOnlyCollection<ILifetime> lifetimes, uint sac)
         {
             foreach (var lifetime in lifetimes)
             {

@@ -21,9 +21,9 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Direct
         /// Returns a new instance and leaves this one unchanged; the sum is unchecked and wraps
         /// silently on ulong overflow.
         /// </summary>
-        public IAddress CreateAddressWithOffset(ulong relativeOffest)
+        public IAddress CreateAddressWithOffset(ulong relativeOffset)
         {
-            return new DirectAreaAddress(this.Area, this.Offset + relativeOffest);
+            return new DirectAreaAddress(this.Area, this.Offset + relativeOffset);
         }
 
         public bool Equals([AllowNull] IAddress other)

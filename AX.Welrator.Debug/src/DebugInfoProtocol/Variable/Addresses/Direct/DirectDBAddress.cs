@@ -20,11 +20,11 @@ namespace AX.Welrator.Debug.DebugInfoProtocol.Variable.Addresses.Direct
             this.DB = dB;
         }
 
-        public IAddress CreateAddressWithOffset(ulong relativeOffest)
+        public IAddress CreateAddressWithOffset(ulong relativeOffset)
         {
             // The area and block are carried over unchanged, so only the offset moves; the sum is
             // unchecked and wraps on overflow.
-            return new DirectDBAddress(this.Area, this.DB, this.Offset + relativeOffest);
+            return new DirectDBAddress(this.Area, this.DB, this.Offset + relativeOffset);
         }
 
         public bool Equals([AllowNull] IAddress other)
