@@ -23,9 +23,9 @@ namespace AX.Welrator.Monitor.Output
 		/// </summary>
 		public static IOutputFormatter Formatter = OutputFormatterFactory.GetFormatter(OutputFormats.HumanReadable);
 
-		public static void WriteMonitorOutputInfo(MonitorOutputInfo watchOutputInfo)
+		public static void WriteMonitorOutputInfo(MonitorOutputInfo monitorOutputInfo)
 		{
-			var message = Formatter.CreateMessage(watchOutputInfo);
+			var message = Formatter.CreateMessage(monitorOutputInfo);
 			Writer(message);
 		}
 
@@ -44,8 +44,8 @@ namespace AX.Welrator.Monitor.Output
 
 		public static void WriteInfo(string info)
 		{
-			var watchInfoDto = new UserInfoDto(info);
-			var message = Formatter.CreateMessage(watchInfoDto);
+			var userInfoDto = new UserInfoDto(info);
+			var message = Formatter.CreateMessage(userInfoDto);
 			Writer(message);
 		}
 

@@ -38,15 +38,15 @@ namespace AX.Welrator.Monitor.Output.Formatting
 			return infoDto.Info;
 		}
 
-		public string CreateMessage(MonitorOutputInfo watchLogInfo)
+		public string CreateMessage(MonitorOutputInfo monitorOutputInfo)
 		{
 			var result = new List<string>();
 			// The PLC header is left out when no PLC data is given.
-			if (watchLogInfo.PLCInfoDto != null)
+			if (monitorOutputInfo.PLCInfoDto != null)
 			{
-				result.Add("PLC-Name: " + watchLogInfo.PLCInfoDto.PLCName);
-				result.Add("MLFB: " + watchLogInfo.PLCInfoDto.MLFB);
-				result.Add("State: " + watchLogInfo.PLCInfoDto.PLCState);
+				result.Add("PLC-Name: " + monitorOutputInfo.PLCInfoDto.PLCName);
+				result.Add("MLFB: " + monitorOutputInfo.PLCInfoDto.MLFB);
+				result.Add("State: " + monitorOutputInfo.PLCInfoDto.PLCState);
 
 			}
 
@@ -54,9 +54,9 @@ namespace AX.Welrator.Monitor.Output.Formatting
 
 			result.Add($"{_marquee.MarqueeText}");
 
-			result.AddRange(MonitorJobResultDTOFormatter.FormatValues(watchLogInfo.WatchResultDto));
+			result.AddRange(MonitorJobResultDTOFormatter.FormatValues(monitorOutputInfo.MonitorJobResult));
 
-			var errors = MonitorJobResultDTOFormatter.FormatErrors(watchLogInfo.WatchResultDto);
+			var errors = MonitorJobResultDTOFormatter.FormatErrors(monitorOutputInfo.MonitorJobResult);
 			// The error block is added only when at least one element has an error.
 			if (errors.Any())
 			{
@@ -70,9 +70,9 @@ namespace AX.Welrator.Monitor.Output.Formatting
 			return string.Join(Environment.NewLine, result);
 		}
 
-		public string CreateMessage(WatchPointResultDto watchLogInfo)
+		public string CreateMessage(WatchPointResultDto watchPointResult)
 		{
-			return string.Join(Environment.NewLine, WatchPointResultDTOFormatter.Format(watchLogInfo));
+			return string.Join(Environment.NewLine, WatchPointResultDTOFormatter.Format(watchPointResult));
 		}
 
 		public string CreateMessage(WatchPointErrorDto watchError)

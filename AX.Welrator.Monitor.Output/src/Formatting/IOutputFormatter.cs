@@ -18,9 +18,9 @@ namespace AX.Welrator.Monitor.Output.Formatting
         string CreateMessage(CommandHandledErrorDto commandHandledErrorDto);
         string CreateMessage(CommandErrorDto commandErrorDto);
         string CreateMessage(CommandInfoDto commandInfoDto);
-        string CreateMessage(MonitorOutputInfo watchLogInfo);
-        string CreateMessage(WatchPointResultDto watchError);
-        string CreateMessage(WatchPointErrorDto watchLogInfo);
+        string CreateMessage(MonitorOutputInfo monitorOutputInfo);
+        string CreateMessage(WatchPointResultDto watchPointResult);
+        string CreateMessage(WatchPointErrorDto watchError);
         string CreateMessage(UserInfoDto infoDto);
     }
 }

@@ -26,15 +26,15 @@ namespace AX.Welrator.Monitor.Output.Formatting
 			return JsonSerializer.Serialize(userInfoDto);
 		}
 
-		public string CreateMessage(MonitorOutputInfo watchLogInfo)
+		public string CreateMessage(MonitorOutputInfo monitorOutputInfo)
 		{
 			// Only the job result is serialized, without PLC information.
-			return JsonSerializer.Serialize(watchLogInfo.WatchResultDto);
+			return JsonSerializer.Serialize(monitorOutputInfo.MonitorJobResult);
 		}
 
-		public string CreateMessage(Models.ResultDtos.WatchPointResultDto watchLogInfo)
+		public string CreateMessage(Models.ResultDtos.WatchPointResultDto watchPointResult)
 		{
-			return JsonSerializer.Serialize(watchLogInfo);
+			return JsonSerializer.Serialize(watchPointResult);
 		}
 
 		public string CreateMessage(WatchPointErrorDto watchError)

@@ -3,16 +3,16 @@ using AX.Welrator.Monitor.Output.Models.ResultDtos;
 namespace AX.Welrator.Monitor.Output.Models
 {
 	/// <summary>
-	/// JsonFormatter serializes only WatchResultDto; the PLC data appears only in readable output.
+	/// JsonFormatter serializes only MonitorJobResult; the PLC data appears only in readable output.
 	/// </summary>
 	public class MonitorOutputInfo : BaseDto
 	{
-		public MonitorJobResultDto WatchResultDto { get; }
+		public MonitorJobResultDto MonitorJobResult { get; }
 		public PLCInfo PLCInfoDto { get; }
 
-		public MonitorOutputInfo(MonitorJobResultDto watchResultDto, PLCInfo plcInfoDto)
+		public MonitorOutputInfo(MonitorJobResultDto monitorJobResult, PLCInfo plcInfoDto)
 		{
-			WatchResultDto = watchResultDto;
+			MonitorJobResult = monitorJobResult;
 			PLCInfoDto = plcInfoDto;
 		}
 	}
