@@ -44,9 +44,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
             {
                 if (!m_ObjectCache.TryGetValue(parentRid.Rid, out var parent))
                 {
-                    // The id is reinterpreted bit for bit as unsigned; unchecked keeps values with
-                    // the top bit set from throwing.
-                    m_ProxyRoot.GetObjectFromID(unchecked((uint)(int)parentRid.Rid), ref parent).Check();
+                    m_ProxyRoot.GetObjectFromID((uint)parentRid.Rid, ref parent).Check();
                     m_ObjectCache.Add(parentRid.Rid, parent);
                 }
                     
@@ -124,8 +122,8 @@ namespace AX.Welrator.Loader.MappingTreeOMS
         {
             foreach (var variableMapping in mapping.Variables)
             {
-                var (aim, value) = variableMapping;
-                SetValue(myObject, aim, value);
+                var (attributeId, value) = variableMapping;
+                SetValue(myObject, attributeId, value);
             }
         }
 
@@ -161,11 +159,11 @@ namespace AX.Welrator.Loader.MappingTreeOMS
             if (myObject.ClassObject.IsClass(NetObjectClassRid))
                 return;
             
-            uint pdwMemory;
-            myObject.CalculateLoadMemorySize(out pdwMemory, StorageFormat.STORAGE_ABSOLUTE,
+            uint loadMemorySize;
+            myObject.CalculateLoadMemorySize(out loadMemorySize, StorageFormat.STORAGE_ABSOLUTE,
                 StorageWriteFlags.STORAGE_WRITE_SKIPTARGETONLYVARS).Check();
             // Stores the computed size on the object itself as an unsigned 32-bit attribute.
-            SetValue(myObject, AttributeId.LoadMemorySize, new MappingValues.MappingValueUInt32(pdwMemory));
+            SetValue(myObject, AttributeId.LoadMemorySize, new MappingValues.MappingValueUInt32(loadMemorySize));
         }
 
         private void SetValue(Object myObject, AttributeIdMapping aid, MappingValues.MappingValue value)

@@ -136,7 +136,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS
                     var dictElement = new XElement("DICTIONARY");
                     content = dictElement;
                     
-                    foreach (var kvp in mappingValueSparseArray.m_DataToStore)
+                    foreach (var kvp in mappingValueSparseArray.DataToStore)
                     {
                         // Each sparse-array entry becomes an element named after its key, holding
                         // the data as base64.

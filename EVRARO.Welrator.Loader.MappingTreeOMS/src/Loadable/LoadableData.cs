@@ -28,7 +28,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS.Loadable
       // too-short input yields null symbols.
       _extendedDebugSymbols = ReadExtendedDebugSymbolsAsync(_loadableReader.ExtendedDebugSet?.DebugSymbols);
 
-      // Sort so that CodeBlocks come first. This way, Variables will come before Functions
+      // Sort so that CodeBlocks come last. This way, Variables will come before Functions
       List<Block> blocks = _loadableReader.LoadableSet.Blocks;
       // Non-code blocks compare as less than code blocks, so code blocks go last.
       blocks.Sort((block1, block2) =>

@@ -15,11 +15,10 @@ namespace AX.Welrator.Loader.MappingTreeOMS.MappingValues
 
     public override Value GetOmsValue()
     {
-      var obj = new Value();
+      var value = new Value();
       // The number is wrapped as a RID, so it is stored as a RID type rather than as an integer.
-      var value = new ManagedRid(Value);
-      obj.SetValue(value).Check();
-      return obj;
+      value.SetValue(new ManagedRid(Value)).Check();
+      return value;
     }
   }
 }

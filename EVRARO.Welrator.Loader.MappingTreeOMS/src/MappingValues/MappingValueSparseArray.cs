@@ -9,11 +9,11 @@ namespace AX.Welrator.Loader.MappingTreeOMS.MappingValues
   [DebuggerDisplay("SparseArray: '{Value}'")]
   public class MappingValueSparseArray : MappingValue
   {
-    public IDictionary<uint, byte[]> m_DataToStore { get; }
+    public IDictionary<uint, byte[]> DataToStore { get; }
 
     public MappingValueSparseArray(IDictionary<uint, byte[]> dataToStoreAsDictionary)
     {
-      m_DataToStore = dataToStoreAsDictionary;
+      DataToStore = dataToStoreAsDictionary;
     }
 
     /// <summary>
@@ -25,9 +25,9 @@ namespace AX.Welrator.Loader.MappingTreeOMS.MappingValues
       var valueType = new ManagedValueType(ScalarValueType.Blob, ArrayValueType.Sparse);
       // The sparse array is sized to the entry count; keys are the indices and need not be
       // contiguous.
-      obj.SetEmptyArrayValue(valueType, (uint)m_DataToStore.Count).Check();
+      obj.SetEmptyArrayValue(valueType, (uint)DataToStore.Count).Check();
 
-      foreach (KeyValuePair<uint, byte[]> data in m_DataToStore)
+      foreach (KeyValuePair<uint, byte[]> data in DataToStore)
       {
         Value variantValue = new Value();
         // Each element is first typed as an empty blob scalar, then filled with the bytes.

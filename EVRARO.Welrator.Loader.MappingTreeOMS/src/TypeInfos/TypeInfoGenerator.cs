@@ -48,7 +48,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS.TypeInfos
 
             foreach (var dataBlock in loadableData.ExtendedDebugSymbols.GetDataBlocks())
             {
-                var mapping = new DataBlockTypeMapping(this, dataBlock.Name, (int)dataBlock.BlockNumber, dataBlock.VolatileByteSize * 8, dataBlock.Members);
+                var mapping = new DataBlockTypeMapping(this, dataBlock.Name, dataBlock.BlockNumber, dataBlock.VolatileByteSize * 8, dataBlock.Members);
                 m_Mappings.Add(mapping.Name, mapping);
             }
 

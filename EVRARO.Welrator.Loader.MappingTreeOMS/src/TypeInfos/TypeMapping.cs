@@ -15,7 +15,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS.TypeInfos
     /// <summary>
     /// Every type mapping is placed under this fixed parent RID, passed to the base constructor.
     /// </summary>
-    private static readonly MappingParentRid s_ConfiguredTypes = new MappingParentRid((RuntimeId)537u);
+    private static readonly MappingParentRid s_ConfiguredTypes = new MappingParentRid(RuntimeId.ConfiguredTypes);
 
     /// <summary>
     /// Maps IEC simple types to OMS types.
@@ -65,7 +65,7 @@ namespace AX.Welrator.Loader.MappingTreeOMS.TypeInfos
     /// Duplicate member names in the debug symbols make Add throw, so names must be unique per
     /// type. Members start with LID 0, meaning "not yet accessed".
     /// </summary>
-    protected TypeMapping(ITypeInfoLookup typeInfoLookup, string name, uint rid, IEnumerable<DICompositeMember> debugSymbols) : base(name, rid, 511u, s_ConfiguredTypes)
+    protected TypeMapping(ITypeInfoLookup typeInfoLookup, string name, uint rid, IEnumerable<DICompositeMember> debugSymbols) : base(name, rid, (uint)ClassType.TypeInfo, s_ConfiguredTypes)
     {
       TypeInfoLookup = typeInfoLookup ?? throw new ArgumentNullException(nameof(typeInfoLookup));
       m_Members = new Dictionary<string, MemberData>();
