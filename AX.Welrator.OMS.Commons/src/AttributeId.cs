@@ -484,7 +484,7 @@ namespace AX.Welrator.OMS.Commons
         SequenceNumber = 8150,
         MeasurementResult = 8152,
         SavingTime = 8153,
-        // The ES source-information container (4683, as ESSourceInfoAccessor reads it).
+        // The ES source-information container.
         SRVariablesES = SecondaryContainer,
         // No value for these stands elsewhere in the code; they are the ones the simulated PLC in stubs/OMSPlus holds
         // (it has no F-PLC task, so the last one is never found there).

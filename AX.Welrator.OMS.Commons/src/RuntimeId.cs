@@ -191,7 +191,7 @@ namespace AX.Welrator.OMS.Commons {
         DebugSetEsSourceInfo = 0x8A11_E000,
 
         /// <summary>
-        /// The object of the ES source-information container (2316427264, as ESSourceInfoAccessor reads it).
+        /// The object of the ES source-information container.
         /// </summary>
         SystemResourceIndexEngineeringTask = DebugSetEsSourceInfo,
 

@@ -116,9 +116,9 @@ namespace AX.Welrator.OMS.Commons.Endianess
         {
             unsafe
             {
-                byte* dummy = stackalloc byte[4];
-                (*(int*)dummy) = (int)ReadUDInt(source, endianess);
-                var span = new Span<UInt32>(dummy, 1);
+                byte* buffer = stackalloc byte[4];
+                (*(int*)buffer) = (int)ReadUDInt(source, endianess);
+                var span = new Span<UInt32>(buffer, 1);
                 return MemoryMarshal.Cast<UInt32, float>(span)[0];                
             }
         }
@@ -130,9 +130,9 @@ namespace AX.Welrator.OMS.Commons.Endianess
         {
             unsafe
             {
-                byte* dummy = stackalloc byte[8];
-                (*(long*)dummy) = (long)ReadULInt(source, endianess);
-                return MemoryMarshal.Cast<UInt64, double>(new Span<UInt64>(dummy, 1))[0];
+                byte* buffer = stackalloc byte[8];
+                (*(long*)buffer) = (long)ReadULInt(source, endianess);
+                return MemoryMarshal.Cast<UInt64, double>(new Span<UInt64>(buffer, 1))[0];
             }
         }
 

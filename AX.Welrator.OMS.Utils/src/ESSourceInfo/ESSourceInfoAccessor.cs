@@ -1,3 +1,4 @@
+using AX.Welrator.OMS.Commons;
 using Siemens.Automation.OMSPlus.Managed;
 using System;
 using System.Collections.Generic;
@@ -23,13 +24,11 @@ namespace AX.Welrator.OMS.Utils.ESSourceInfo
         public static IDictionary<Guid, byte[]> GetData(IClientSession clientSession, IEnumerable<Guid> idList)
         {
             int id = -1;
-            var rid = new Rid(2316427264);
+            var rid = new Rid((uint)RuntimeId.SystemResourceIndexEngineeringTask);
             Value? srVariablesES = null;
             try
             {
-                // These constants are the same runtime and attribute ids that SetESVersion_ToAX
-                // writes through named enums.
-                OmsExtensions.Check(clientSession.GetVariableRemote(rid, new Aid(4683), ref srVariablesES, ref id));
+                OmsExtensions.Check(clientSession.GetVariableRemote(rid, new Aid((uint)AttributeId.SRVariablesES), ref srVariablesES, ref id));
                 return GetData(srVariablesES, idList);
             }
             finally

@@ -30,11 +30,10 @@ namespace AX.Welrator.OMS.Utils.ESSourceInfo
 
         private static JsonSerializerOptions CreateSerializeOptions()
         {
-            var options = new JsonSerializerOptions
+            return new JsonSerializerOptions
             {
                 Converters = { new SourceInfoEntryConverter() }
             };
-            return options;
         }
         private static JsonSerializerOptions SerializerOptions { get; } = CreateSerializeOptions();
     }

@@ -131,11 +131,11 @@ namespace AX.Welrator.OMS.Utils.SessionHandling
             // tries but not after the last. For example, 3 means three attempts and two seconds of
             // waiting; 0 means no attempt, so the default Fail error is kept and the connect
             // fails.
-            int num = (int)loginRetryCount;
-            while (--num >= 0)
+            int attemptsLeft = (int)loginRetryCount;
+            while (--attemptsLeft >= 0)
             {
                 error = clientSession.Login();
-                if (error.Succeeded || num == 0)
+                if (error.Succeeded || attemptsLeft == 0)
                 {
                     break;
                 }
@@ -325,11 +325,11 @@ namespace AX.Welrator.OMS.Utils.SessionHandling
                 new[] { (uint)AttributeId.PlcModuleIdPlugAndPlayProductIdNumeric }, ref val, ref id));
             using (val)
             {
-                byte[] vBuff = null;
-                OmsExtensions.Check(val.GetValue(ref vBuff));
+                byte[] productId = null;
+                OmsExtensions.Check(val.GetValue(ref productId));
                 // Takes 19 ASCII characters starting at byte 8 of the product-id buffer, so the
                 // buffer must be at least 27 bytes long or this throws.
-                mlfb = System.Text.Encoding.ASCII.GetString(vBuff, 8, 19);
+                mlfb = System.Text.Encoding.ASCII.GetString(productId, 8, 19);
                 cpuType = MlfbUtils.GetPlcType(mlfb);
             }
 
@@ -424,16 +424,16 @@ namespace AX.Welrator.OMS.Utils.SessionHandling
         {
             Siemens.Automation.OMSPlus.Managed.Value val = new Siemens.Automation.OMSPlus.Managed.Value();
             int id = -1;
-            const uint noMask = 0xffff0000;
+            const uint highWordMask = 0xffff0000;
             // An attribute id with a nonzero upper 16 bits is read as a subrange. For example,
             // 0x00030005 is read as the address [3, 5]; ids up to 0xFFFF are read directly.
-            if (((uint)aid & noMask) == 0U)
+            if (((uint)aid & highWordMask) == 0U)
             {
                 OmsExtensions.Check(ClientSession.GetVariableRemote(new Rid((uint)rid), new Aid((uint)aid), ref val, ref id));
             }
             else
             {
-                var address = new uint[] { (uint)(uint)aid >> 16, (uint)(uint)aid & 0xffff };
+                var address = new uint[] { (uint)aid >> 16, (uint)aid & 0xffff };
                 OmsExtensions.Check(ClientSession.GetVariableSubrangeRemote(new Rid((uint)rid), address, ref val, ref id));
             }
             return val;
@@ -461,8 +461,8 @@ namespace AX.Welrator.OMS.Utils.SessionHandling
 
         public void SetValueRemote(RuntimeId rid, AttributeId aid, Value value)
         {
-            int num = -1;
-            OmsExtensions.Check(ClientSession.SetVariableRemote(new Rid((uint)rid), new Aid((uint)aid), value, 1, ref num));
+            int id = -1;
+            OmsExtensions.Check(ClientSession.SetVariableRemote(new Rid((uint)rid), new Aid((uint)aid), value, 1, ref id));
         }
 
         public void SetESVersion_ToAX()
