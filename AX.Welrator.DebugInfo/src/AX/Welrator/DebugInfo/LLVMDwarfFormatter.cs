@@ -106,14 +106,13 @@ public class LLVMDwarfFormatter
                 // quoted.
                 case IList list:
                 {
-                    var idMembers = new List<string>();
+                    var serializedEntries = new List<string>();
                     foreach (var entry in list)
                     {
-                        var serialized = entry is IMessage ? Serialize(entry).Item2 : $"\"{entry}\"";
-                        idMembers.Add(serialized);
+                        serializedEntries.Add(entry is IMessage ? Serialize(entry).Item2 : $"\"{entry}\"");
                     }
 
-                    members.Add(prop.Name + ": [ " + string.Join(", ", idMembers)
+                    members.Add(prop.Name + ": [ " + string.Join(", ", serializedEntries)
                                                   + " ]");
                     break;
                 }
