@@ -73,8 +73,7 @@ namespace AX.Library
         /// </summary>
         public ILibraryReader OpenLibrary(in LibraryId id)
         {
-            var found = Libraries.TryGetValue(id, out var library);
-            if (!found)
+            if (!Libraries.TryGetValue(id, out var library))
             {
                 throw new LibraryException($"Unresolved reference to library {id}.");
             }

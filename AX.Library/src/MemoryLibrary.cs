@@ -141,8 +141,7 @@ namespace AX.Library
 
             // Returns null for a missing resource here; the public OpenResource turns that into a
             // LibraryException.
-            var isStored = Buffers.TryGetValue(libraryResource, out var buffer);
-            if (!isStored)
+            if (!Buffers.TryGetValue(libraryResource, out var buffer))
             {
                 return null;
             }
@@ -173,8 +172,7 @@ namespace AX.Library
                 throw new System.ArgumentNullException(nameof(resourceName));
             }
 
-            var found = Buffers.TryGetValue(resourceName, out var buffer);
-            if (!found)
+            if (!Buffers.TryGetValue(resourceName, out var buffer))
             {
                 return null;
             }

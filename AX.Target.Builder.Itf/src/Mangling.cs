@@ -61,7 +61,7 @@ public static class Mangling
 		{
 			throw new BuilderException("Invalid mangled name " + mangledName + ".");
 		}
-		string fqn = match.Groups["fqn"].Value;
+		FullyQualifiedName fqn = match.Groups["fqn"].Value;
 		CaptureCollection directions = match.Groups["dir"].Captures;
 		CaptureCollection passings = match.Groups["pass"].Captures;
 		CaptureCollection types = match.Groups["type"].Captures;
@@ -85,6 +85,6 @@ public static class Mangling
 				directions[i].Value == "I" ? ParameterDirection.Input : ParameterDirection.Output,
 				passings[i].Value == "V" ? ParameterPassing.ByValue : ParameterPassing.ByReference));
 		}
-		return ((FullyQualifiedName)fqn, parameters);
+		return (fqn, parameters);
 	}
 }

@@ -18,9 +18,9 @@ namespace AX.Welrator.Loader.Download.Mapping
         {
             // All providers are queried concurrently; if any fails, the awaited task throws and no
             // partial list is returned.
-            IEnumerable<IEnumerable<ObjectMapping>> res = await Task.WhenAll(m_InnerMappingProviders.Select(x => x.GetMappingsAsync()));
+            IEnumerable<IEnumerable<ObjectMapping>> mappingsPerProvider = await Task.WhenAll(m_InnerMappingProviders.Select(x => x.GetMappingsAsync()));
             // The flattening is deferred, so the merged sequence is produced when enumerated.
-            return res.SelectMany(x => x);
+            return mappingsPerProvider.SelectMany(x => x);
         }
 
         public async ValueTask DisposeAsync()
