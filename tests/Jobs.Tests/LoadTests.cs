@@ -26,8 +26,8 @@ namespace Jobs.Tests
 
             var plc = new PlcSession("127.0.0.1");
             var blocks = plc.Blocks();
-            Assert.Equal(new[] { ("Data", 1u), ("Main", 1u) }, Array.ConvertAll(blocks, b => (PlcSession.Text(b, 233), PlcSession.Number(b, 2521))));
-            Assert.Equal("TGlobalVariablesDB", PlcSession.Text(plc.Explore((RuntimeId)PlcSession.Number(blocks[0], 4578)), 233));
+            Assert.Equal(new[] { ("Data", 1u), ("Main", 1u) }, Array.ConvertAll(blocks, b => (PlcSession.Text(b, AttributeId.Name), PlcSession.Number(b, AttributeId.BlockNumber))));
+            Assert.Equal("TGlobalVariablesDB", PlcSession.Text(plc.Explore((RuntimeId)PlcSession.Number(blocks[0], AttributeId.TypeInfo)), AttributeId.Name));
             Assert.Equal(TestApp.DebugInfo().ToByteArray(), ESSourceInfoAccessor.GetData(new ClientSessionProxy(plc), ESSourceInfoIDs.ExtendedSymbolsID));
         }
 

@@ -124,13 +124,13 @@ namespace Jobs.Tests
             return root;
         }
 
-        /// <summary>The program's blocks with name (233), number (2521) and type info (4578), as AX.Simatic.Monitor's block explore asks for them.</summary>
+        /// <summary>The program's blocks with name, number and type info, as AX.Simatic.Monitor's block explore asks for them.</summary>
         internal Siemens.Automation.OMSPlus.Managed.Object[] Blocks()
         {
             Siemens.Automation.OMSPlus.Managed.Object[] blocks = null;
             var status = -1;
             var filter = new Filter { Operation = FilterOperation.Equals, OperationValue = new Value(new Rid((uint)ClassType.Block)) };
-            ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, new[] { filter }, new[] { 233u, 2521u, 4578u }, ref blocks, ref status).Check();
+            ClientSession.Explore(new Rid((uint)RuntimeId.PlcProgram), new Aid(0), false, new[] { filter }, new[] { (uint)AttributeId.Name, (uint)AttributeId.BlockNumber, (uint)AttributeId.TypeInfo }, ref blocks, ref status).Check();
             return blocks;
         }
 
@@ -139,23 +139,23 @@ namespace Jobs.Tests
         {
             var blocks = Blocks();
             Disconnect();
-            return Array.Find(blocks, block => Text(block, 233) == name).RID.RID;
+            return Array.Find(blocks, block => Text(block, AttributeId.Name) == name).RID.RID;
         }
 
-        internal static string Text(Siemens.Automation.OMSPlus.Managed.Object obj, uint aid)
+        internal static string Text(Siemens.Automation.OMSPlus.Managed.Object obj, AttributeId aid)
         {
             var text = "";
             using var value = new Value();
-            obj.GetVariable(new Aid(aid), value).Check();
+            obj.GetVariable(new Aid((uint)aid), value).Check();
             value.GetValue(ref text).Check();
             return text;
         }
 
-        internal static uint Number(Siemens.Automation.OMSPlus.Managed.Object obj, uint aid)
+        internal static uint Number(Siemens.Automation.OMSPlus.Managed.Object obj, AttributeId aid)
         {
             uint number = 0;
             using var value = new Value();
-            obj.GetVariable(new Aid(aid), value).Check();
+            obj.GetVariable(new Aid((uint)aid), value).Check();
             value.GetValue(ref number).Check();
             return number;
         }
