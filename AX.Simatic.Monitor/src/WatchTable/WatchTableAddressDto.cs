@@ -17,7 +17,7 @@ namespace AX.Welrator.Monitor.WatchTable
         {
             Map(m => m.Name).Index(0);
             // Type names are matched in upper case; an empty or missing field gives a null type,
-            // while an unlisted name throws from the dictionary lookup.
+            // while an unlisted name gives an UnknownScalarType.
             Map(m => m.Type).Index(1).Convert(s => {
                 var str = s.Row.GetField(1)?.ToUpper();
                 if (String.IsNullOrEmpty(str))
