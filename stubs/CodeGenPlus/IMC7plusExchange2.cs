@@ -1,5 +1,5 @@
-// Stand-in for the code generator's exchange interface that AX.MC7plus.BinaryExchange writes and replays, which cannot be
-// had: the members as AX.MC7plus.BinaryExchange calls them.
+// Stand-in for the code generator's exchange interface that AX.MC7plus.BinaryExchange writes and replays, which
+// cannot be had: the members as AX.MC7plus.BinaryExchange calls them.
 using Siemens.Simatic.Lang.CodeGenPlus.DOLExternal.MC7plus;
 
 namespace Siemens.Simatic.Lang.CodeGenPlus.DOLInternal.MC7plus

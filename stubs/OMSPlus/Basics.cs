@@ -1,5 +1,6 @@
-// Stand-in for the OMS client library, which cannot be had here: its small value types, error codes and enums,
-// with only the members that parts AX.Simatic.Monitor, AX.Welrator.OMS.Utils and EVRARO.Welrator.Loader.MappingTreeOMS call. The simulated PLC behind it is in SimulatedPlc.cs.
+// Stand-in for the OMS client library, which cannot be had here: its small value types, error codes and enums, with
+// only the members that parts AX.Simatic.Monitor, AX.Welrator.OMS.Utils and EVRARO.Welrator.Loader.MappingTreeOMS
+// call. The simulated PLC behind it is in SimulatedPlc.cs.
 using System;
 
 namespace Siemens.Automation.OMSPlus.Managed

@@ -1,6 +1,7 @@
 // Stand-in for a PLC, which cannot be had here: how the simulated PLC (SimulatedPlc.cs) executes TIS jobs. A job is
-// an object under the job container with the attributes that the job layer (part AX.Simatic.Monitor) downloads: Request and Trigger
-// (bytes in the format of AX.Simatic.Monitor's RequestGenerator, which is decoded here), TisJobEnabledConf and NotificationCredit.
+// an object under the job container with the attributes that the job layer (part AX.Simatic.Monitor) downloads:
+// Request and Trigger (bytes in the format of AX.Simatic.Monitor's RequestGenerator, which is decoded here),
+// TisJobEnabledConf and NotificationCredit.
 // While a job of a session of this process is enabled and has credit, every cycle (200 ms) runs it:
 // - monitor: reads each address from memory into the result;
 // - watch: acts as if its block ran and reached each watch point: counts the execution, marks each point reached in

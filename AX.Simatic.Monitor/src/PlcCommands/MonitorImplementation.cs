@@ -123,8 +123,8 @@ namespace AX.Welrator.Monitor.PlcCommands
                 throw new MonitorException($"The request must contain at least one value for watching");
             }
 
-            // Requests are capped at DeviceInfo.MaxMonitorValues (200) values; more than that is refused before any request data
-            // is generated.
+            // Requests are capped at DeviceInfo.MaxMonitorValues (200) values; more than that is refused before any
+            // request data is generated.
             if (request.Values.Count > DeviceInfo.MaxMonitorValues)
             {
                 throw new MonitorException( $"Number of supported resources ({DeviceInfo.MaxMonitorValues}) exceeded. Please reduce number of variables for monitoring.");
