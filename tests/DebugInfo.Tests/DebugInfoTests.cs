@@ -131,6 +131,7 @@ namespace DebugInfo.Tests
         [Theory]
         [InlineData("%IX2.10:BOOL")] // a bit number above 7
         [InlineData("Data..pos")]
+        [InlineData("%MW1_0:INT")] // digits joined by '_', which the lexer takes into the direct address
         public void InvalidExpressionIsReported(string input)
         {
             Assert.Throws<MonitorException>(() => Read().GetSymbolInfos(input, null));

@@ -41,7 +41,8 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
 
         /// <summary>
         /// ExtractProperties runs inside the base-constructor call, so validity is settled at
-        /// construction. It throws on text the regex rejects.
+        /// construction. Text the regex rejects, such as digits joined by '_', gives an invalid
+        /// token.
         /// </summary>
         public AccessExpressionDirectVariableToken(int pos, string value, bool valid)
             : base(AccessExpressionTokenType.DirectVariable, pos, value,
@@ -71,7 +72,7 @@ namespace AX.Welrator.Debug.Input.AccessExpressions
 
             if (!regexMatch.Success)
             {
-                throw new ArgumentOutOfRangeException(nameof(directVariableString));
+                return new DirectVariableProperties(DirectVariableLocation.Undefined, 0, 0, 0, false);
             }
 
             var isValid = true;
