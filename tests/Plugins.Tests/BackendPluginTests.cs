@@ -37,6 +37,8 @@ namespace Plugins.Tests
                 plugins.Select(p => p.Item1.GetType().Assembly.GetName().Name).OrderBy(n => n));
             Assert.All(plugins, p => Assert.Equal("2.4.4+7807b892ac", p.Item2));
             Assert.Equal(new[] { "1500", "llvm" }, context.Targets.OrderBy(t => t));
+            var relativeFolder = Path.GetRelativePath(Environment.CurrentDirectory, PluginFolder);
+            Assert.Equal(2, Program.LoadPlugins(new PluginContext(Program.CreateApp(), false), relativeFolder).Count);
             context.App.Parse("-t", "unknown");
             Assert.Null(Program.CreateBuilder(context, OutputFolder));
         }

@@ -243,9 +243,9 @@ namespace EVRARO.PluginLoader
                         loadedNames.Add(dllName);
                         log(LogLevel.Informational, "Trying to load  `" + dll + "`");
 
-                        // GetFiles already returns full paths, so Combine yields the file path
-                        // unchanged when the directory is rooted.
-                        var pluginInstance = LoadPluginFromPath(Path.Combine(pluginDirectory, dll), log);
+                        // GetFiles already returns the directory joined with the file name; a
+                        // relative directory is made absolute here, as loading needs.
+                        var pluginInstance = LoadPluginFromPath(Path.GetFullPath(dll), log);
                         // A default tuple from a failed or type-less load has a null first item,
                         // which marks failure; a value-type T would never be default-null and
                         // would always count as loaded.
